@@ -1,0 +1,297 @@
+using QuavoVia.Components;
+
+namespace QuavoVia.UserControls
+{
+    partial class BoxChangePassword
+    {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BoxChangePassword));
+            this.panel_top = new System.Windows.Forms.Panel();
+            this.lbl_title_logo = new System.Windows.Forms.Label();
+            this.pictureBox2 = new System.Windows.Forms.PictureBox();
+            this.lbl_close = new System.Windows.Forms.Label();
+            this.lbl_title = new System.Windows.Forms.Label();
+            this.pn_between = new System.Windows.Forms.Panel();
+            this.lbl_msg_newpassword = new System.Windows.Forms.Label();
+            this.lbl_idlan = new System.Windows.Forms.Label();
+            this.lbl_namelan = new System.Windows.Forms.Label();
+            this.lbl_newpassword = new System.Windows.Forms.Label();
+            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.btn_change = new QuavoVia.Components.CustomButton();
+            this.btn_cancel = new QuavoVia.Components.CustomButton();
+            this.txb_newpassword = new QuavoVia.Components.CustomTextBox();
+            this.panel_top.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).BeginInit();
+            this.pn_between.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // panel_top
+            // 
+            this.panel_top.BackColor = System.Drawing.Color.Transparent;
+            this.panel_top.Controls.Add(this.lbl_title_logo);
+            this.panel_top.Controls.Add(this.pictureBox2);
+            this.panel_top.Controls.Add(this.lbl_close);
+            this.panel_top.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panel_top.Location = new System.Drawing.Point(0, 0);
+            this.panel_top.Name = "panel_top";
+            this.panel_top.Size = new System.Drawing.Size(300, 25);
+            this.panel_top.TabIndex = 1;
+            this.panel_top.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panel_top_MouseDown);
+            this.panel_top.MouseMove += new System.Windows.Forms.MouseEventHandler(this.panel_top_MouseMove);
+            this.panel_top.MouseUp += new System.Windows.Forms.MouseEventHandler(this.panel_top_MouseUp);
+            // 
+            // lbl_title_logo
+            // 
+            this.lbl_title_logo.Dock = System.Windows.Forms.DockStyle.Left;
+            this.lbl_title_logo.Font = new System.Drawing.Font("Segoe UI", 7.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.lbl_title_logo.ForeColor = System.Drawing.Color.White;
+            this.lbl_title_logo.Location = new System.Drawing.Point(40, 0);
+            this.lbl_title_logo.Name = "lbl_title_logo";
+            this.lbl_title_logo.Size = new System.Drawing.Size(55, 25);
+            this.lbl_title_logo.TabIndex = 10;
+            this.lbl_title_logo.Text = "QuavoVia";
+            this.lbl_title_logo.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // pictureBox2
+            // 
+            this.pictureBox2.Dock = System.Windows.Forms.DockStyle.Left;
+            this.pictureBox2.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox2.Image")));
+            this.pictureBox2.Location = new System.Drawing.Point(0, 0);
+            this.pictureBox2.Name = "pictureBox2";
+            this.pictureBox2.Size = new System.Drawing.Size(40, 25);
+            this.pictureBox2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+            this.pictureBox2.TabIndex = 9;
+            this.pictureBox2.TabStop = false;
+            // 
+            // lbl_close
+            // 
+            this.lbl_close.Dock = System.Windows.Forms.DockStyle.Right;
+            this.lbl_close.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.lbl_close.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lbl_close.ForeColor = System.Drawing.SystemColors.Control;
+            this.lbl_close.Image = global::QuavoVia.Properties.Resources.close;
+            this.lbl_close.Location = new System.Drawing.Point(271, 0);
+            this.lbl_close.Name = "lbl_close";
+            this.lbl_close.Size = new System.Drawing.Size(29, 25);
+            this.lbl_close.TabIndex = 6;
+            this.lbl_close.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.lbl_close.Click += new System.EventHandler(this.lbl_close_Click);
+            // 
+            // lbl_title
+            // 
+            this.lbl_title.Font = new System.Drawing.Font("Segoe UI", 12.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.lbl_title.ForeColor = System.Drawing.Color.White;
+            this.lbl_title.Location = new System.Drawing.Point(15, 39);
+            this.lbl_title.Name = "lbl_title";
+            this.lbl_title.Size = new System.Drawing.Size(257, 23);
+            this.lbl_title.TabIndex = 2;
+            this.lbl_title.Text = "Change your password";
+            // 
+            // pn_between
+            // 
+            this.pn_between.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(20)))), ((int)(((byte)(38)))), ((int)(((byte)(82)))));
+            this.pn_between.Controls.Add(this.txb_newpassword);
+            this.pn_between.Controls.Add(this.lbl_msg_newpassword);
+            this.pn_between.Controls.Add(this.lbl_idlan);
+            this.pn_between.Controls.Add(this.lbl_namelan);
+            this.pn_between.Controls.Add(this.lbl_newpassword);
+            this.pn_between.Controls.Add(this.pictureBox1);
+            this.pn_between.Location = new System.Drawing.Point(0, 71);
+            this.pn_between.Name = "pn_between";
+            this.pn_between.Size = new System.Drawing.Size(300, 123);
+            this.pn_between.TabIndex = 3;
+            // 
+            // lbl_msg_newpassword
+            // 
+            this.lbl_msg_newpassword.AutoEllipsis = true;
+            this.lbl_msg_newpassword.Font = new System.Drawing.Font("Segoe UI", 7.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.lbl_msg_newpassword.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(100)))), ((int)(((byte)(124)))));
+            this.lbl_msg_newpassword.Location = new System.Drawing.Point(16, 101);
+            this.lbl_msg_newpassword.Name = "lbl_msg_newpassword";
+            this.lbl_msg_newpassword.Size = new System.Drawing.Size(266, 12);
+            this.lbl_msg_newpassword.TabIndex = 23;
+            this.lbl_msg_newpassword.Text = "Message password";
+            // 
+            // lbl_idlan
+            // 
+            this.lbl_idlan.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.lbl_idlan.ForeColor = System.Drawing.Color.White;
+            this.lbl_idlan.Location = new System.Drawing.Point(53, 22);
+            this.lbl_idlan.Name = "lbl_idlan";
+            this.lbl_idlan.Size = new System.Drawing.Size(232, 17);
+            this.lbl_idlan.TabIndex = 3;
+            this.lbl_idlan.Text = "ID: 1234567989";
+            this.lbl_idlan.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
+            // 
+            // lbl_namelan
+            // 
+            this.lbl_namelan.AutoEllipsis = true;
+            this.lbl_namelan.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.lbl_namelan.ForeColor = System.Drawing.Color.White;
+            this.lbl_namelan.Location = new System.Drawing.Point(53, 8);
+            this.lbl_namelan.Name = "lbl_namelan";
+            this.lbl_namelan.Size = new System.Drawing.Size(232, 17);
+            this.lbl_namelan.TabIndex = 4;
+            this.lbl_namelan.Text = "LAN ABC";
+            // 
+            // lbl_newpassword
+            // 
+            this.lbl_newpassword.Font = new System.Drawing.Font("Segoe UI", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.lbl_newpassword.ForeColor = System.Drawing.Color.White;
+            this.lbl_newpassword.Location = new System.Drawing.Point(16, 50);
+            this.lbl_newpassword.Name = "lbl_newpassword";
+            this.lbl_newpassword.Size = new System.Drawing.Size(266, 19);
+            this.lbl_newpassword.TabIndex = 2;
+            this.lbl_newpassword.Text = "New Password";
+            this.lbl_newpassword.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // pictureBox1
+            // 
+            this.pictureBox1.Image = global::QuavoVia.Properties.Resources.logo_changpassword;
+            this.pictureBox1.Location = new System.Drawing.Point(16, 9);
+            this.pictureBox1.Name = "pictureBox1";
+            this.pictureBox1.Size = new System.Drawing.Size(30, 30);
+            this.pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
+            this.pictureBox1.TabIndex = 0;
+            this.pictureBox1.TabStop = false;
+            // 
+            // btn_change
+            // 
+            this.btn_change.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(155)))), ((int)(((byte)(0)))));
+            this.btn_change.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(155)))), ((int)(((byte)(0)))));
+            this.btn_change.BorderColor = System.Drawing.Color.PaleVioletRed;
+            this.btn_change.BorderRadius = 5;
+            this.btn_change.BorderSize = 0;
+            this.btn_change.FlatAppearance.BorderSize = 0;
+            this.btn_change.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btn_change.Font = new System.Drawing.Font("Segoe UI", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.btn_change.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(39)))), ((int)(((byte)(39)))), ((int)(((byte)(42)))));
+            this.btn_change.Location = new System.Drawing.Point(17, 203);
+            this.btn_change.Name = "btn_change";
+            this.btn_change.Size = new System.Drawing.Size(132, 32);
+            this.btn_change.TabIndex = 4;
+            this.btn_change.Text = "Change password";
+            this.btn_change.TextColor = System.Drawing.Color.FromArgb(((int)(((byte)(39)))), ((int)(((byte)(39)))), ((int)(((byte)(42)))));
+            this.btn_change.UseVisualStyleBackColor = false;
+            this.btn_change.Click += new System.EventHandler(this.btn_change_Click);
+            // 
+            // btn_cancel
+            // 
+            this.btn_cancel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(32)))), ((int)(((byte)(47)))), ((int)(((byte)(92)))));
+            this.btn_cancel.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(32)))), ((int)(((byte)(47)))), ((int)(((byte)(92)))));
+            this.btn_cancel.BorderColor = System.Drawing.Color.PaleVioletRed;
+            this.btn_cancel.BorderRadius = 5;
+            this.btn_cancel.BorderSize = 0;
+            this.btn_cancel.FlatAppearance.BorderSize = 0;
+            this.btn_cancel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btn_cancel.Font = new System.Drawing.Font("Segoe UI", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.btn_cancel.ForeColor = System.Drawing.Color.White;
+            this.btn_cancel.Location = new System.Drawing.Point(153, 203);
+            this.btn_cancel.Name = "btn_cancel";
+            this.btn_cancel.Size = new System.Drawing.Size(132, 32);
+            this.btn_cancel.TabIndex = 4;
+            this.btn_cancel.Text = "Cancel";
+            this.btn_cancel.TextColor = System.Drawing.Color.White;
+            this.btn_cancel.UseVisualStyleBackColor = false;
+            this.btn_cancel.Click += new System.EventHandler(this.btn_cancel_Click);
+            // 
+            // txb_newpassword
+            // 
+            this.txb_newpassword.AppendRightImage = null;
+            this.txb_newpassword.AppendRightImageCursor = System.Windows.Forms.Cursors.Default;
+            this.txb_newpassword.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(31)))), ((int)(((byte)(66)))));
+            this.txb_newpassword.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(150)))), ((int)(((byte)(163)))), ((int)(((byte)(177)))));
+            this.txb_newpassword.BorderFocusColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(120)))), ((int)(((byte)(215)))));
+            this.txb_newpassword.BorderRadius = 5;
+            this.txb_newpassword.BorderSize = 1;
+            this.txb_newpassword.Font = new System.Drawing.Font("Segoe UI", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.txb_newpassword.ForeColor = System.Drawing.Color.White;
+            this.txb_newpassword.IsPasswordChar = false;
+            this.txb_newpassword.IsReadOnly = false;
+            this.txb_newpassword.LeftImage = null;
+            this.txb_newpassword.LeftImageCursor = System.Windows.Forms.Cursors.Default;
+            this.txb_newpassword.Location = new System.Drawing.Point(16, 73);
+            this.txb_newpassword.Margin = new System.Windows.Forms.Padding(4);
+            this.txb_newpassword.Multiline = false;
+            this.txb_newpassword.MyFont = new System.Drawing.Font("Segoe UI", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.txb_newpassword.Name = "txb_newpassword";
+            this.txb_newpassword.Padding = new System.Windows.Forms.Padding(7);
+            this.txb_newpassword.RightImage = global::QuavoVia.Properties.Resources.refresh;
+            this.txb_newpassword.RightImageCursor = System.Windows.Forms.Cursors.Default;
+            this.txb_newpassword.Size = new System.Drawing.Size(266, 28);
+            this.txb_newpassword.SizeRightImage = new System.Drawing.Size(0, 0);
+            this.txb_newpassword.SpaceRightImage = null;
+            this.txb_newpassword.TabIndex = 24;
+            this.txb_newpassword.Texts = "";
+            this.txb_newpassword.UnderlinedStyle = true;
+            this.txb_newpassword.UseAppendRightImage = false;
+            this.txb_newpassword.UseLeftImage = false;
+            this.txb_newpassword.UseRightImage = true;
+            this.txb_newpassword.UseSpaceRightImage = false;
+            this.txb_newpassword.WithLefImage = 0;
+            this.txb_newpassword._ClickRightImage += new System.EventHandler(this.txb_newpassword__ClickRightImage);
+            // 
+            // BoxChangePassword
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(17)))), ((int)(((byte)(33)))), ((int)(((byte)(71)))));
+            this.Controls.Add(this.btn_cancel);
+            this.Controls.Add(this.btn_change);
+            this.Controls.Add(this.pn_between);
+            this.Controls.Add(this.lbl_title);
+            this.Controls.Add(this.panel_top);
+            this.Name = "BoxChangePassword";
+            this.Size = new System.Drawing.Size(300, 246);
+            this.Load += new System.EventHandler(this.BoxChangePassword_Load);
+            this.panel_top.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).EndInit();
+            this.pn_between.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+        private System.Windows.Forms.Panel panel_top;
+        private System.Windows.Forms.Label lbl_close;
+        private System.Windows.Forms.Label lbl_title;
+        private System.Windows.Forms.Panel pn_between;
+        private CustomButton btn_change;
+        private CustomButton btn_cancel;
+        private System.Windows.Forms.PictureBox pictureBox1;
+        private System.Windows.Forms.Label lbl_newpassword;
+        private System.Windows.Forms.Label lbl_title_logo;
+        private System.Windows.Forms.PictureBox pictureBox2;
+        private System.Windows.Forms.Label lbl_idlan;
+        private System.Windows.Forms.Label lbl_namelan;
+        private System.Windows.Forms.Label lbl_msg_newpassword;
+        private CustomTextBox txb_newpassword;
+    }
+}
