@@ -310,5 +310,11 @@ namespace QuavoVia
 
         public static string accountDefault = "";
         public static string passworDefault = "";
+
+        // Modes of Utils.writeLog
+        public enum logLevel { Error = 0, Info = 1, Warning = 2 }
+
+        // Kinds of popup, as BoxConfirmUser.ShowPopup and MainForm.CreateThreadShowPopup take them
+        public enum TypeNotification { NORMAL = 1, generalWarning = 2 }
     }
 }

@@ -1529,7 +1529,7 @@ namespace QuavoVia
 
         public float GetCurrentScale()
         {
-            return (float)((int)Screen.PrimaryScreen.WorkingArea.Width / System.Windows.SystemParameters.PrimaryScreenWidth);
+            using (Graphics g = Graphics.FromHwnd(IntPtr.Zero)) return g.DpiX / 96f;
         }
 
         private async void ProcessBeforeExit(Boolean requireDisconnect)

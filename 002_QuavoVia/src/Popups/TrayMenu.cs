@@ -214,6 +214,7 @@ namespace QuavoVia.Popups
                         itemRegion_1.Visible = false;
                         break;
                     case 1:
+                    {
                         itemRegion_2.Visible = false;
                         itemRegion_3.Visible = false;
                         itemRegion_1.Visible = true;
@@ -227,6 +228,7 @@ namespace QuavoVia.Popups
                         itemRegion_1.MyCode = recentConnEntity1.regionCode;
                         itemRegion_1.IsConnected = mainForm.boxConnection.connectionInfosUsing.isConnected && !mainForm.boxConnection.connectionInfosUsing.connectViaRoom && mainForm.boxConnection.connectionInfosUsing.serverObj.regionCode == recentConnEntity1.regionCode;
                         break;
+                    }
                     case 2:
                         {
                             itemRegion_1.Visible = true;

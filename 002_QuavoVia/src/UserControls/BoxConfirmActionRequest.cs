@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using QuavoVia.FileModels;
 using System.Net.Http;
-using CoreLibraries;
 
 namespace QuavoVia.UserControls
 {

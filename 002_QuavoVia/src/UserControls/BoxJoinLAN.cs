@@ -2,10 +2,7 @@ namespace QuavoVia.UserControls
 {
     #region USING_NAMESPACE
     using System;
-    using QuavoVia.Forms;
     using System.Windows.Forms;
-    using QuavoVia.Themes;
-    using QuavoVia.Germa;
     using QuavoVia.Libraries;
     using System.Drawing;
     using System.Collections.Generic;
@@ -14,7 +11,6 @@ namespace QuavoVia.UserControls
     using System.Threading.Tasks;
     using QuavoVia.FileModels;
     using QuavoVia.Components;
-    using INIFileParser;
     using QuavoVia.EntityModels;
     #endregion
 

@@ -1,7 +1,6 @@
 using GMap.NET;
 using QuavoVia.Components;
 using QuavoVia.EntityModels;
-using QuavoVia.EntityModels.Response;
 using QuavoVia.Libraries;
 using QuavoVia.Properties;
 using Newtonsoft.Json;
@@ -1011,7 +1010,7 @@ namespace QuavoVia.UserControls {
                             string _serverUsing = mainForm.boxConnection.connectionInfosUsing.isConnected && !mainForm.boxConnection.connectionInfosUsing.connectViaRoom && mainForm.boxConnection.connectionInfosUsing.serverObj != null ? mainForm.boxConnection.connectionInfosUsing.serverObj.serverCode : null;
                             if (_serverUsing != null && serverManualSelected.serverCode.Equals(_serverUsing)) {
                                 mainForm.boxConfirmUser.MaybeCloseAuto = false;
-                                mainForm.boxConfirmUser.ShowPopup(Utils.lg(""), Utils.lg("msg_warning_same_server"));
+                                mainForm.boxConfirmUser.ShowPopup(Utils.lg(""), Utils.lg("msg_warning_same_server"), 1);
                                 return;
                             }
 
@@ -1261,7 +1260,7 @@ namespace QuavoVia.UserControls {
                             string _serverUsing = mainForm.boxConnection.connectionInfosUsing.isConnected && !mainForm.boxConnection.connectionInfosUsing.connectViaRoom && mainForm.boxConnection.connectionInfosUsing.serverObj != null ? mainForm.boxConnection.connectionInfosUsing.serverObj.serverCode : null;
                             if(_serverUsing != null && serverManualSelected.serverCode == _serverUsing) {
                                 mainForm.boxConfirmUser.MaybeCloseAuto = false;
-                                mainForm.boxConfirmUser.ShowPopup(Utils.lg(""), Utils.lg("msg_warning_same_server"));
+                                mainForm.boxConfirmUser.ShowPopup(Utils.lg(""), Utils.lg("msg_warning_same_server"), 1);
                                 return;
                             }
 

@@ -1,6 +1,6 @@
 namespace QuavoVia.UserControls
 {
-    partial class PanelSendError
+    partial class BoxSendError
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -136,14 +136,14 @@ namespace QuavoVia.UserControls
             this.lbl_ico_warning.Size = new System.Drawing.Size(427, 23);
             this.lbl_ico_warning.TabIndex = 21;
             // 
-            // PanelSendError
+            // BoxSendError
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.SystemColors.ActiveCaption;
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.pn_top);
-            this.Name = "PanelSendError";
+            this.Name = "BoxSendError";
             this.Size = new System.Drawing.Size(439, 537);
             this.Load += new System.EventHandler(this.PanelNotification_Load);
             this.pn_top.ResumeLayout(false);

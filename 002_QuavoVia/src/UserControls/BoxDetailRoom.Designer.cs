@@ -1,6 +1,6 @@
 namespace QuavoVia.UserControls
 {
-    partial class PanelDetailRoom
+    partial class BoxDetailRoom
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -24,6 +24,7 @@ namespace QuavoVia.UserControls
             this.panel2 = new System.Windows.Forms.Panel();
             this.lbl_manager = new System.Windows.Forms.Label();
             this.lbl_manager_title = new System.Windows.Forms.Label();
+            this.chk_approve = new System.Windows.Forms.CheckBox();
             this.pn_protocol = new System.Windows.Forms.Panel();
             this.lbl_status = new System.Windows.Forms.Label();
             this.lbl_status_title = new System.Windows.Forms.Label();
@@ -33,6 +34,7 @@ namespace QuavoVia.UserControls
             this.pn_status_connection = new System.Windows.Forms.Panel();
             this.lbl_status_conn_detail = new System.Windows.Forms.Label();
             this.lbl_devices = new System.Windows.Forms.Label();
+            this.lbl_users = new System.Windows.Forms.Label();
             this.btn_connect = new System.Windows.Forms.Button();
             this.btn_delete = new System.Windows.Forms.Button();
             this.btn_close = new System.Windows.Forms.Button();
@@ -147,6 +149,7 @@ namespace QuavoVia.UserControls
             // panel2
             // 
             this.panel2.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.panel2.Controls.Add(this.chk_approve);
             this.panel2.Controls.Add(this.lbl_manager);
             this.panel2.Controls.Add(this.lbl_manager_title);
             this.panel2.Location = new System.Drawing.Point(8, 51);
@@ -161,9 +164,23 @@ namespace QuavoVia.UserControls
             this.lbl_manager.Location = new System.Drawing.Point(88, 0);
             this.lbl_manager.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
             this.lbl_manager.Name = "lbl_manager";
-            this.lbl_manager.Size = new System.Drawing.Size(500, 24);
+            this.lbl_manager.Size = new System.Drawing.Size(300, 24);
             this.lbl_manager.TabIndex = 16;
             this.lbl_manager.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // chk_approve
+            // 
+            this.chk_approve.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.chk_approve.AutoCheck = false;
+            this.chk_approve.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.chk_approve.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.chk_approve.Location = new System.Drawing.Point(400, 0);
+            this.chk_approve.Name = "chk_approve";
+            this.chk_approve.Size = new System.Drawing.Size(200, 27);
+            this.chk_approve.TabIndex = 17;
+            this.chk_approve.Text = "Approval";
+            this.chk_approve.UseVisualStyleBackColor = true;
+            this.chk_approve.Click += new System.EventHandler(this.Chk_approve_Click);
             // 
             // lbl_manager_title
             // 
@@ -237,6 +254,7 @@ namespace QuavoVia.UserControls
             this.pn_infors.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.pn_infors.Controls.Add(this.pn_status_connection);
             this.pn_infors.Controls.Add(this.lbl_devices);
+            this.pn_infors.Controls.Add(this.lbl_users);
             this.pn_infors.Location = new System.Drawing.Point(227, 17);
             this.pn_infors.Name = "pn_infors";
             this.pn_infors.Size = new System.Drawing.Size(397, 27);
@@ -280,6 +298,18 @@ namespace QuavoVia.UserControls
             this.lbl_devices.TabIndex = 58;
             this.lbl_devices.Click += new System.EventHandler(this.Lbl_devices_Click);
             this.lbl_devices.MouseHover += new System.EventHandler(this.Lbl_devices_MouseHover);
+            // 
+            // lbl_users
+            // 
+            this.lbl_users.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.lbl_users.Dock = System.Windows.Forms.DockStyle.Right;
+            this.lbl_users.Image = global::QuavoVia.Properties.Resources.users;
+            this.lbl_users.Location = new System.Drawing.Point(323, 0);
+            this.lbl_users.Name = "lbl_users";
+            this.lbl_users.Size = new System.Drawing.Size(37, 27);
+            this.lbl_users.TabIndex = 60;
+            this.lbl_users.Click += new System.EventHandler(this.Lbl_users_Click);
+            this.lbl_users.MouseHover += new System.EventHandler(this.Lbl_users_MouseHover);
             // 
             // btn_connect
             // 
@@ -721,7 +751,7 @@ namespace QuavoVia.UserControls
             this.panel3.Size = new System.Drawing.Size(648, 30);
             this.panel3.TabIndex = 36;
             // 
-            // PanelDetailRoom
+            // BoxDetailRoom
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -730,7 +760,7 @@ namespace QuavoVia.UserControls
             this.Controls.Add(this.label1);
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.panel_infors);
-            this.Name = "PanelDetailRoom";
+            this.Name = "BoxDetailRoom";
             this.Size = new System.Drawing.Size(661, 555);
             this.panel_infors.ResumeLayout(false);
             this.groupBox4.ResumeLayout(false);
@@ -790,6 +820,8 @@ namespace QuavoVia.UserControls
         private System.Windows.Forms.Label lbl_change_server;
         private System.Windows.Forms.Label lbl_copy_id;
         private System.Windows.Forms.Label lbl_devices;
+        private System.Windows.Forms.Label lbl_users;
+        private System.Windows.Forms.CheckBox chk_approve;
         private System.Windows.Forms.Label lbl_clear_password;
         private System.Windows.Forms.Label lbl_copy_password;
         private System.Windows.Forms.Label lbl_copied_password;

@@ -2,24 +2,24 @@ using System;
 using System.Windows.Forms;
 using QuavoVia.Properties;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using QuavoVia.EntityModels;
+using QuavoVia.Extended;
 using Newtonsoft.Json.Linq;
-using QuavoVia.Popups;
 using System.Drawing;
-using QuavoVia.Core;
 using QuavoVia.Libraries;
 
 namespace QuavoVia.UserControls
 {
-    public partial class PanelDetailRoom : UserControl
+    public partial class BoxDetailRoom : UserControl
     {
-        public readonly FrmMain mainParent;
+        public readonly MainForm mainParent;
 
         /// <summary>
         /// One tooltip per icon. Each hover handler sets its style and text again before showing.
         /// </summary>
         private System.Windows.Forms.ToolTip toolTip_copy_id = new ToolTip(), toolTip_clear_password = new ToolTip(), toolTip_edit_name = new ToolTip(), toolTip_edit_password = new ToolTip(),
-                                                                toolTip_devices = new ToolTip(), toolTip_choose_location = new ToolTip();
+                                                                toolTip_devices = new ToolTip(), toolTip_choose_location = new ToolTip(), toolTip_users = new ToolTip();
 
         private static NLog.Logger logger = NLog.LogManager.GetLogger("Detail-ROOM");
         private System.Timers.Timer _timer;
@@ -33,14 +33,35 @@ namespace QuavoVia.UserControls
         /// </summary>
         private int myStatus = 0;
 
-        public PanelDetailRoom(FrmMain _frmMain)
+        public BoxDetailRoom(MainForm _mainForm)
         {
             //This call is required by the Windows Form Designer.
             InitializeComponent();
             // LoadLangText never reads mainParent, so it can run before the assignment. With
             // roomObj still null, only the fixed texts and the disconnected button state are set.
             LoadLangText();
-            mainParent = _frmMain;
+            mainParent = _mainForm;
+        }
+
+        public void ShowHide(bool _visible)
+        {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    ShowHide(_visible);
+                }));
+                return;
+            }
+            if (_visible)
+            {
+                this.BringToFront();
+                this.Show();
+            }
+            else
+            {
+                this.Hide();
+            }
         }
 
         /// <summary>
@@ -76,6 +97,7 @@ namespace QuavoVia.UserControls
             lbl_alert_id.Text = Utils.lg("pn_detail_room_alert_id");
             lbl_copy_clipboard.Text = Utils.lg("copied_clipboard");
             lbl_copied_password.Text = Utils.lg("copied_clipboard");
+            chk_approve.Text = Utils.lg("pn_detail_room_mode_approve");
 
             SettingStatusConn();
 
@@ -94,10 +116,10 @@ namespace QuavoVia.UserControls
 
                 SettingFeatures();
 
-                var protocol = Models.GetProtocolByCode(Constants.vpnProtocols, roomObj.vpnProtocol);
+                ComboBoxItem protocol = ExtendModels.GetProtocolByCode(Constants.vpnProtocols, roomObj.vpnProtocol);
                 if (protocol != null)
                 {
-                    lbl_protocol.Text = protocol.protocolText;
+                    lbl_protocol.Text = protocol.Display;
                 }
 
                 // Shows the stored password only when one is required. Otherwise the "no password"
@@ -299,8 +321,8 @@ namespace QuavoVia.UserControls
             // room and that room's hashString equals this one. The room must also have
             // waiting_created 0.
             if (roomObj != null && roomObj.waiting_created == 0
-                && LogInInfor.connectionInfosUsing != null && LogInInfor.connectionInfosUsing.isConnected && LogInInfor.connectionInfosUsing.connectViaRoom
-                && LogInInfor.connectionInfosUsing.roomObj != null && LogInInfor.connectionInfosUsing.roomObj.hashString == roomObj.hashString)
+                && mainParent.boxConnection.connectionInfosUsing != null && mainParent.boxConnection.connectionInfosUsing.isConnected && mainParent.boxConnection.connectionInfosUsing.connectViaRoom
+                && mainParent.boxConnection.connectionInfosUsing.roomObj != null && mainParent.boxConnection.connectionInfosUsing.roomObj.hashString == roomObj.hashString)
             {
                 lbl_status_conn_detail.Text = Utils.lg("status_connection_connected").ToUpper();
                 pn_status_connection.Visible = true;
@@ -363,16 +385,19 @@ namespace QuavoVia.UserControls
                     SettingStatusConn();
                     lbl_room_name.Text = roomObj.roomName;
 
-                    var protocol = Models.GetProtocolByCode(Constants.vpnProtocols, roomObj.vpnProtocol);
+                    ComboBoxItem protocol = ExtendModels.GetProtocolByCode(Constants.vpnProtocols, roomObj.vpnProtocol);
                     if (protocol != null)
                     {
-                        lbl_protocol.Text = protocol.protocolText;
+                        lbl_protocol.Text = protocol.Display;
                     }
 
                     SettingPassword();
                     SettingFeatures();
 
                     lbl_manager.Text = roomObj.managerUserEmail;
+                    // Only the manager may switch the approval mode.
+                    chk_approve.Checked = roomObj.requiredApprove == 1;
+                    chk_approve.Enabled = this.isManager;
 
                     if (roomObj.ipAddressServer != null && roomObj.ipAddressServer != string.Empty)
                     {
@@ -403,7 +428,7 @@ namespace QuavoVia.UserControls
                         this.lbl_change_server.Enabled = true;
                         // The server list is refreshed only while no connect, connected-post or
                         // disconnect-post is in progress.
-                        if (this.mainParent.GetIsConnectingValue() == false && this.mainParent.GetIsPostingConnected() == false && this.mainParent.GetIsPostingDisConn() == false) Utils.UpdateServerForCreateLAN();
+                        if (this.mainParent.boxConnection.IsConnecting == false && this.mainParent.boxConnection.IsPostingConnected == false && this.mainParent.boxConnection.IsPostingDisConnection == false) Utils.UpdateServerForCreateLAN();
                         // A null or empty server list means no server can take the room. The
                         // change label is locked and the alert shows the busy message.
                         if (LogInInfor.listServersCreateLAN == null || LogInInfor.listServersCreateLAN.Count <= 0)
@@ -426,16 +451,14 @@ namespace QuavoVia.UserControls
 
         private void Lbl_change_password_Click(object sender, EventArgs e)
         {
-            mainParent.panelChangePasswordRoom.LoadCurrentData(roomObj.hashString, roomObj.roomName);
-            mainParent.panelLeftSett.SetWhatIsActive("Room-changePassword");
-            mainParent.panelLeftSett.ShowAllComponent();
+            mainParent.boxChangePassword.LoadCurrentData(roomObj);
+            mainParent.boxChangePassword.ShowHide(true);
         }
 
         private void Lbl_change_name_Click(object sender, EventArgs e)
         {
-            mainParent.panelChangeNameRoom.LoadCurrentData(roomObj.hashString, roomObj.roomName);
-            mainParent.panelLeftSett.SetWhatIsActive("Room-changeName");
-            mainParent.panelLeftSett.ShowAllComponent();
+            mainParent.boxChangeName.LoadCurrentData(roomObj);
+            mainParent.boxChangeName.ShowHide(true);
         }
 
         private void Lbl_copy_id_Click(object sender, EventArgs e)
@@ -495,43 +518,37 @@ namespace QuavoVia.UserControls
             }
             if (this.isManager == true)
             {
-                mainParent.panelDeleteRoom.LoadCurrentData(roomObj.hashString, roomObj.roomName, isRoomReady);
-                mainParent.panelLeftSett.SetWhatIsActive("Room-delete");
-                mainParent.panelLeftSett.ShowAllComponent();
+                // Status 1 (ready) makes the delete box show its warning notes.
+                mainParent.boxConfirmDelete.LoadCurrentData(roomObj, isRoomReady ? 1 : 0);
+                mainParent.boxConfirmDelete.ShowHide(true);
             }
             else
             {
-                // The leave panel always receives false for the ready flag, whatever the room
-                // state.
-                mainParent.panelLeaveRoom.LoadCurrentData(roomObj.hashString, roomObj.roomName, false);
-                mainParent.panelLeftSett.SetWhatIsActive("Room-leave");
-                mainParent.panelLeftSett.ShowAllComponent();
+                mainParent.boxConfirmLeave.LoadCurrentData(roomObj.hashString, roomObj.roomName);
+                mainParent.boxConfirmLeave.ShowHide(true);
             }
         }
 
         private void Btn_close_Click(object sender, EventArgs e)
         {
-            // Settings runs only once, guarded by GetIsSetting. The room list is reloaded every
-            // time the panel closes.
-            if (mainParent.panelListRoom.GetIsSetting() == false) mainParent.panelListRoom.Settings();
-            mainParent.panelListRoom.ReloadListRoom();
-            mainParent.panelLeftSett.SetWhatIsActive("Room-list");
-            mainParent.panelLeftSett.ShowAllComponent();
+            // The room list is reloaded every time the panel closes.
+            mainParent.GotoListRoom();
         }
 
         private void Lbl_change_server_Click(object sender, EventArgs e)
         {
-            FrmSelectServer popSelectServer = new FrmSelectServer(mainParent, roomObj.serverCode);
-            popSelectServer.LoadDatas(LogInInfor.listServersCreateLAN, 2, "none");
-            popSelectServer.ShowDialog();
+            // Source 2 makes the select box call back InitializingChangedServer. The room's own
+            // server is left out of the list.
+            mainParent.boxSelectServer.LoadServers(LogInInfor.listServersCreateLAN, 2, roomObj.serverCode, -1, false, "none");
+            mainParent.boxSelectServer.ShowHide(true);
         }
 
-        private void ConnectProcess()
+        private async void ConnectProcess()
         {
             try
             {
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-                if (!BaseUtils.IsInternetAvailable(Constants.addressCheckInternet))
+                if (!mainParent.IsInternetAvailable())
                 {
                     string titlePopupAlert = Utils.lg("msg_not_internet_content");
                     string contentPopupAlert = Utils.lg("msg_connect_via_room");
@@ -539,36 +556,20 @@ namespace QuavoVia.UserControls
                     return;
                 }
 
-                // With the kill switch on and the room's IP not hidden, this method never
-                // connects. Yes opens the Connection settings, and any other answer ends here.
-                if(LogInInfor.userSetting.InternetKill == 1 && roomObj.hidden_ip_address == 0)
+                // A member without access to a LAN that needs approval first sends an access
+                // request; the connection is tried afterwards all the same, as on the dashboard.
+                if (!this.isManager && roomObj.requiredApprove == 1 && roomObj.accessible == 0 && roomObj.permitApprove == 0)
                 {
-                    System.Windows.Forms.DialogResult showAlert = Utils.Popup(this.mainParent, Utils.lg("dialog_alert_expose_room"), Utils.lg("msg_connect_via_room"), MessageBoxButtons.YesNo);
-                    if(showAlert == System.Windows.Forms.DialogResult.Yes)
-                    {
-                        mainParent.panelLeftSett.SetWhatIsActive("Connection");
-                        mainParent.panelLeftSett.ShowAllComponent();
-                    }
-                    else if(showAlert == System.Windows.Forms.DialogResult.No) {
-                        return;
-                    }
+                    await ProcessRequestAccessToLAN(roomObj, true);
                 }
-                else
-                {
-                    mainParent.ShowMainScreens();
-                    mainParent.panelLeftSett.Hide();
-                    this.Hide();
-                    // The panels are already hidden at this point, so returning while a connection
-                    // is in progress leaves the main screen showing.
-                    if (this.mainParent.GetIsConnectingValue() == true) return;
-                    // connectionInfosTemp is created on first use. It is then marked as a room
-                    // connection and given this roomObj before EstablishNewConnection reads it.
-                    if (LogInInfor.connectionInfosTemp == null) LogInInfor.connectionInfosTemp = new ConnectionInfors();
-                    LogInInfor.connectionInfosTemp.connectViaRoom = true;
-                    LogInInfor.connectionInfosTemp.ipGateway = BaseUtils.GetGetwayIpByNetworkIP(roomObj.vpnNetwork);
-                    LogInInfor.connectionInfosTemp.roomObj = roomObj;
-                    this.mainParent.EstablishNewConnection(false, false);
-                }
+
+                mainParent.GotoDashboardConnections();
+                // The panels are already hidden at this point, so returning while a connection
+                // is in progress leaves the main screen showing.
+                if (this.mainParent.boxConnection.IsConnecting == true) return;
+                ConnectionInfors _connInfos = APIConnection.SettingConnInforsByRoom(roomObj);
+                LogInInfor.requiredConnectionByUser = LogInInfor.statusReconnecting || LogInInfor.statusRestoring || LogInInfor.statusResuming || LogInInfor.statusReturning;
+                this.mainParent.boxConnection.EstablishNewConnection(_connInfos);
             }
             catch (Exception ex)
             {
@@ -585,17 +586,150 @@ namespace QuavoVia.UserControls
         private void DisconnectProcess()
         {
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-            mainParent.ShowMainScreens();
-            mainParent.panelLeftSett.Hide();
-            this.Hide();
-            this.mainParent.ProcessDisconnect(false, true, true, true);
+            mainParent.GotoDashboardConnections();
+            LogInInfor.requiredConnectionByUser = LogInInfor.statusReconnecting || LogInInfor.statusRestoring || LogInInfor.statusResuming || LogInInfor.statusReturning;
+            this.mainParent.boxConnection.ProcessDisconnect(true);
         }
 
         private void Lbl_devices_Click(object sender, EventArgs e)
         {
-            mainParent.panelDevicesOnRoom.LoadCurrentData(roomObj);
-            mainParent.panelLeftSett.SetWhatIsActive("Room-devices");
-            mainParent.panelLeftSett.ShowAllComponent();
+            mainParent.boxDevicesOnRoom.LoadCurrentData(roomObj);
+            mainParent.boxMenuSetting.SetActivedItem(6);
+        }
+
+        private void Lbl_users_Click(object sender, EventArgs e)
+        {
+            mainParent.boxUsersOnRoom.LoadCurrentData(roomObj);
+            mainParent.boxMenuSetting.SetActivedItem(8);
+        }
+
+        /// <summary>
+        /// AutoCheck is off, so the box changes only after the server accepted the new mode.
+        /// </summary>
+        private async void Chk_approve_Click(object sender, EventArgs e)
+        {
+            if (roomObj == null || !this.isManager)
+            {
+                return;
+            }
+            if (LogInInfor.isProcessATask)
+            {
+                mainParent.CreateThreadShowPopup(Utils.lg("msg_confirm_user"), Utils.lg("msg_alert_processing"), 5);
+                return;
+            }
+            if (!mainParent.IsInternetAvailable())
+            {
+                mainParent.boxConfirmUser.MaybeCloseAuto = false;
+                mainParent.boxConfirmUser.ShowPopup(Utils.lg("msg_confirm_user"), Utils.lg("msg_not_internet_content"), 1, "");
+                return;
+            }
+            try
+            {
+                LogInInfor.isProcessATask = true;
+                int _newMode = roomObj.requiredApprove == 1 ? 0 : 1;
+                Dictionary<string, string> _data = new Dictionary<string, string>();
+                _data["app_token"] = Constants.tokenLoggedIn;
+                _data["userEmail"] = LogInInfor.userLogin.userEmail;
+                _data["macAddressDevice"] = LogInInfor.macAddressDevice;
+                _data["hashString"] = roomObj.hashString;
+                _data["requiredApprove"] = _newMode.ToString();
+                Dictionary<string, string> resultPost = await APIConnectionBase.PostData(Constants.changeApproveRoomLink, _data, Constants.timeoutPostRequest);
+                string _code = GetErrorCode(resultPost);
+                if (_code != null)
+                {
+                    mainParent.boxConfirmUser.MaybeCloseAuto = false;
+                    mainParent.boxConfirmUser.ShowPopup(Utils.lg("msg_confirm_user"), Utils.lg(_code), 1, "");
+                }
+                else
+                {
+                    ChangeModeApprove(_newMode);
+                    LogInInfor.listRooms = Utils.updateListRooms(LogInInfor.listRooms, roomObj);
+                    mainParent.boxConfirmUser.MaybeCloseAuto = false;
+                    mainParent.boxConfirmUser.ShowPopup(Utils.lg("msg_confirm_user"), Utils.lg("msg_update_success"), 2);
+                }
+            }
+            catch (Exception ex)
+            {
+                Utils.writeLog(logger, 0, "Error while change approval mode of room: " + ex.Message);
+            }
+            LogInInfor.isProcessATask = false;
+        }
+
+        /// <summary>
+        /// Shows the approval mode (1 = joins and devices need approval) of the shown room.
+        /// </summary>
+        public void ChangeModeApprove(int _mode)
+        {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    ChangeModeApprove(_mode);
+                }));
+                return;
+            }
+            if (roomObj != null)
+            {
+                roomObj.requiredApprove = _mode;
+            }
+            chk_approve.Checked = _mode == 1;
+        }
+
+        /// <summary>
+        /// Asks the LAN's manager to let this device in. Errors are always shown; the success
+        /// popup only when _showSuccess is true, so a caller may show its own. Returns true when
+        /// the request was sent.
+        /// </summary>
+        public async Task<bool> ProcessRequestAccessToLAN(RoomEntity _roomObj, bool _showSuccess)
+        {
+            try
+            {
+                Dictionary<string, string> _data = new Dictionary<string, string>();
+                _data["app_token"] = Constants.tokenLoggedIn;
+                _data["userEmail"] = LogInInfor.userLogin.userEmail;
+                _data["macAddressDevice"] = LogInInfor.macAddressDevice;
+                _data["computerName"] = LogInInfor.computerName;
+                _data["appType"] = Constants.appType.ToUpper();
+                _data["hashString"] = _roomObj.hashString;
+                Dictionary<string, string> resultPost = await APIConnectionBase.PostData(Constants.requestAccessLAN, _data, Constants.timeoutPostRequest);
+                string _code = GetErrorCode(resultPost);
+                if (_code != null)
+                {
+                    mainParent.boxConfirmUser.MaybeCloseAuto = false;
+                    mainParent.boxConfirmUser.ShowPopup(Utils.lg("msg_request_access_lan"), Utils.lg(_code), 1, "");
+                    return false;
+                }
+                if (_showSuccess)
+                {
+                    mainParent.boxConfirmUser.MaybeCloseAuto = false;
+                    mainParent.boxConfirmUser.ShowPopup(Utils.lg("msg_request_access_lan"), Utils.lg("msg_success_sent_request"), 2);
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Utils.writeLog(logger, 0, "Error while request access to room: " + ex.Message);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Null when the post was answered without error. Otherwise the language key to show: the
+        /// code part of a "code.number" error_server, or the generic 0EX00x4.
+        /// </summary>
+        private static string GetErrorCode(Dictionary<string, string> _resultPost)
+        {
+            if (_resultPost.ContainsKey("has_error") || !_resultPost.ContainsKey("jsonResponseString") || _resultPost["jsonResponseString"].Trim() == "")
+            {
+                return "0EX00x4";
+            }
+            JObject oResult = JObject.Parse(_resultPost["jsonResponseString"]);
+            if (oResult.ContainsKey("error_server"))
+            {
+                string[] _arrCodes = oResult["error_server"].ToString().Split('.');
+                return _arrCodes.Length == 2 ? _arrCodes[0] : "0EX00x4";
+            }
+            return null;
         }
 
         private void Lbl_clear_password_Click(object sender, EventArgs e)
@@ -604,75 +738,59 @@ namespace QuavoVia.UserControls
             {
                 return;
             }
-            string titlePopupAlert = Utils.lg("dialg_confirm_clear_password");
-            string contentPopupAlert = Utils.lg("dialg_confirm_clear_password_title");
-            System.Windows.Forms.DialogResult showAlert = Utils.Popup(this.mainParent, titlePopupAlert, contentPopupAlert, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-            if (showAlert == System.Windows.Forms.DialogResult.Yes)
-            {
-                // On any error the handler simply returns and local state is left unchanged. This
-                // covers error_content, a missing or empty response, and error_server.
-                Dictionary<string, string> dicResponse = Libraries.APIConnectionBase.PostData(null, roomObj, null, null, Constants.clearPasswordRoomLink, false, "");
-                if (dicResponse.ContainsKey("error_content"))
-                {
-                    return;
-                }
-                if (dicResponse.ContainsKey("jsonResponseString") == false) return;
-                if (dicResponse["jsonResponseString"] == "") return;
-                string strResponse = dicResponse["jsonResponseString"];
-                JObject jsonResponse = JObject.Parse(strResponse);
-                if (jsonResponse.ContainsKey("error_server"))
-                {
-                    return;
-                }
-                // UpdatePassword does not touch isRequiredPassword, so the flag is cleared here
-                // and then pushed into listRooms.
-                UpdatePassword(0, null);
-                this.roomObj.isRequiredPassword = 0;
-                LogInInfor.listRooms = Utils.updateListRooms(LogInInfor.listRooms, roomObj);
-            }
+            // The confirm box posts the clear and calls back UpdatePasswordAndQrcode.
+            mainParent.boxConfirmClearPassword.LoadCurrentData(roomObj);
+            mainParent.boxConfirmClearPassword.ShowHide(true);
         }
 
         /// <summary>
-        /// isUPdateSuccess is assigned on every path. codeError is filled only when the server
-        /// returns error_server, and stays empty after an exception.
+        /// Returns null when the server accepted the move. Otherwise returns the server's
+        /// error_server text, or an empty string when there was none (failed post, empty answer or
+        /// exception).
         /// </summary>
-        private RoomEntity UpdateVpnServerForRoom(RoomEntity roomObj, out bool isUPdateSuccess, out string codeError)
+        private async Task<string> UpdateVpnServerForRoom(RoomEntity roomObj)
         {
-            codeError = string.Empty;
             try
             {
-                var dicResponse = Libraries.APIConnectionBase.PostData(null, roomObj, null, null, Constants.updateRoomByHashLink, false, "");
-                if (dicResponse.ContainsKey("error_content"))
+                Dictionary<string, string> _data = new Dictionary<string, string>();
+                _data["app_token"] = Constants.tokenLoggedIn;
+                _data["userEmail"] = LogInInfor.userLogin.userEmail;
+                _data["macAddressDevice"] = LogInInfor.macAddressDevice;
+                _data["hashString"] = roomObj.hashString;
+                _data["serverCode"] = roomObj.serverCode;
+                _data["regionName"] = roomObj.regionName;
+                _data["vpnProtocol"] = roomObj.vpnProtocol;
+                _data["hidden_ip_address"] = roomObj.hidden_ip_address.ToString();
+                _data["static_ip_address"] = roomObj.static_ip_address.ToString();
+                _data["ft_limit_bandwidth"] = roomObj.ft_limit_bandwidth.ToString();
+                _data["ft_simutaneous_connections"] = roomObj.ft_simutaneous_connections.ToString();
+                var dicResponse = await APIConnectionBase.PostData(Constants.updateRoomByHashLink, _data, Constants.timeoutPostRequest);
+                if (dicResponse.ContainsKey("has_error"))
                 {
                     lbl_alert_change_server.Text = Utils.lg("server_error_msg");
                     lbl_alert_change_server.ForeColor = Color.Red;
-                    isUPdateSuccess = false;
-                    return roomObj;
+                    return string.Empty;
                 }
                 if (dicResponse.ContainsKey("jsonResponseString") == false)
                 {
                     lbl_alert_change_server.Text = Utils.lg("server_error_msg");
                     lbl_alert_change_server.ForeColor = Color.Red;
-                    isUPdateSuccess = false;
-                    return roomObj;
+                    return string.Empty;
                 }
                 if (dicResponse["jsonResponseString"] == "")
                 {
                     lbl_alert_change_server.Text = Utils.lg("server_error_msg");
                     lbl_alert_change_server.ForeColor = Color.Red;
-                    isUPdateSuccess = false;
-                    return roomObj;
+                    return string.Empty;
                 }
                 string strResponse = dicResponse["jsonResponseString"];
                 JObject jsonResponse = JObject.Parse(strResponse);
 
                 if (jsonResponse.ContainsKey("error_server"))
                 {
-                    codeError = jsonResponse["error_server"].ToString();
                     lbl_alert_change_server.Text = Utils.lg("server_error_msg") + " " + jsonResponse["error_server"].ToString() ;
                     lbl_alert_change_server.ForeColor = Color.Red;
-                    isUPdateSuccess = false;
-                    return roomObj;
+                    return jsonResponse["error_server"].ToString();
                 }
                 roomObj.vpnserverCode = jsonResponse.ContainsKey("vpnServerCode") ? jsonResponse["vpnServerCode"].ToString() : "";
                 // Setting waiting_created to 1 and adding the listExecutingRooms entry below makes
@@ -692,23 +810,21 @@ namespace QuavoVia.UserControls
                 // The indexer adds or replaces the entry for this hashString, so a repeated change
                 // does not throw.
                 LogInInfor.listExecutingRooms[roomObj.hashString] = pInfor;
-                mainParent.panelListRoom.UpdatePercentRowByHashString(roomObj.hashString, LogInInfor.listExecutingRooms[roomObj.hashString].percent, "");
-                isUPdateSuccess = true;
-                return roomObj;
+                mainParent.boxRoomSetting.UpdateStatusByRoomObj(roomObj, false);
+                return null;
             }
             catch(Exception)
             {
-                isUPdateSuccess = false;
-                return roomObj;
+                return string.Empty;
             }
         }
 
-        private void ExecuteUpdateVpnServerRoom(ServerEntity _selectedServer)
+        private async void ExecuteUpdateVpnServerRoom(ServerEntity _selectedServer)
         {
             try
             {
-                // Every action is locked while the synchronous server call runs. Each exit from
-                // the call re-enables them, except the exception path.
+                // Every action is locked while the server call runs. Each exit from the call
+                // re-enables them, except the exception path.
                 this.lbl_change_password.Enabled = false;
                 this.lbl_change_server.Enabled = false;
                 this.lbl_change_name.Enabled = false;
@@ -727,11 +843,9 @@ namespace QuavoVia.UserControls
                 roomObjClone.ft_limit_bandwidth = LogInInfor.planUser.ft_limit_bandwidth;
                 roomObjClone.ft_simutaneous_connections = LogInInfor.planUser.ft_simutaneous_connections;
                 roomObjClone.hashString = roomObj.hashString;
-                bool isUpdateSuccess;
-                string codeError;
-                
-                roomObjClone = UpdateVpnServerForRoom(roomObjClone, out isUpdateSuccess, out codeError);
-                if (isUpdateSuccess == false)
+
+                string codeError = await UpdateVpnServerForRoom(roomObjClone);
+                if (codeError != null)
                 {
                     this.lbl_current_location.Text = roomObj.regionName + " (" + roomObj.serverCode + ")";
                     this.lbl_change_password.Enabled = true;
@@ -764,8 +878,7 @@ namespace QuavoVia.UserControls
                 this.btn_connect.Enabled = true;
                 this.btn_delete.Enabled = true;
                 this.btn_delete.Enabled = true;
-                this.mainParent.panelLeftSett.SetWhatIsActive("Room-list");
-                this.mainParent.panelLeftSett.ShowAllComponent();
+                this.mainParent.GotoListRoom();
             }
             catch (Exception ex)
             {
@@ -780,25 +893,29 @@ namespace QuavoVia.UserControls
         }
 
         /// <summary>
-        /// Used after a password change or a clear; a null password goes with isRequiredPassword 0.
-        /// The icons switch between edit/delete and add to match SettingPassword.
+        /// Used after a password change or a clear (isRequiredPassword 0). The shown room takes the
+        /// new password, flag and QR code; the icons switch between edit/delete and add to match
+        /// SettingPassword.
         /// </summary>
-        public void UpdatePassword(int isRequiredPassword, string _newPassword)
+        public void UpdatePasswordAndQrcode(RoomEntity _roomObj)
         {
-            roomObj.roomPassword = _newPassword;
-            if(isRequiredPassword == 1)
+            if (this.InvokeRequired)
             {
-                txb_password_room.Text = roomObj.roomPassword;
-                lbl_change_password.Image = Resources.edit;
-                lbl_clear_password.Image = Resources.delete;
-                lbl_clear_password.Visible = true;
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    UpdatePasswordAndQrcode(_roomObj);
+                }));
+                return;
             }
-            else
+            if (roomObj == null)
             {
-                txb_password_room.Text = Utils.lg("pn_detail_room_txb_pass_no");
-                lbl_change_password.Image = Resources.add;
-                lbl_clear_password.Visible = false;
+                return;
             }
+            roomObj.roomPassword = _roomObj.roomPassword;
+            roomObj.isRequiredPassword = _roomObj.isRequiredPassword;
+            roomObj.qrCodeBase64 = _roomObj.qrCodeBase64;
+            SettingPassword();
+            this.lbl_copy_password.Visible = roomObj.isRequiredPassword != 0;
         }
 
         public void UpdateName(string _newName)
@@ -814,7 +931,7 @@ namespace QuavoVia.UserControls
         {
             var selectedServer = Models.GetServerByCode(selectedServerCode, LogInInfor.listServersCreateLAN);
             this.lbl_current_location.Text = selectedServer.regionName + " (" + selectedServer.serverCode + ")";
-            if (!BaseUtils.IsInternetAvailable(Constants.addressCheckInternet))
+            if (!mainParent.IsInternetAvailable())
             {
                 string titlePopupAlert = Utils.lg("msg_not_internet_content");
                 string contentPopupAlert = Utils.lg("msg_title_change_server");
@@ -832,6 +949,14 @@ namespace QuavoVia.UserControls
             this.toolTip_devices.InitialDelay = 0;
             this.toolTip_devices.ShowAlways = false;
             this.toolTip_devices.SetToolTip(this.lbl_devices, Utils.lg("tooltip_devices"));
+        }
+
+        private void Lbl_users_MouseHover(object sender, EventArgs e)
+        {
+            this.toolTip_users.IsBalloon = true;
+            this.toolTip_users.InitialDelay = 0;
+            this.toolTip_users.ShowAlways = false;
+            this.toolTip_users.SetToolTip(this.lbl_users, Utils.lg("pn_users_room_title"));
         }
 
         private void Lbl_change_name_MouseHover(object sender, EventArgs e)

@@ -5,23 +5,24 @@ using Newtonsoft.Json.Linq;
 using NLog;
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 
 namespace QuavoVia.UserControls
 {
-    public partial class PanelSendError : UserControl
+    public partial class BoxSendError : UserControl
     {
         #region Declare variables
-        private FrmMain frmMain;
+        private MainForm mainForm;
 
         private string key_lang_status = "";
         private static readonly Logger logger = LogManager.GetLogger("Send-Connection-Error");
         #endregion
 
-        public PanelSendError(FrmMain _frmMain)
+        public BoxSendError(MainForm _mainForm)
         {
             InitializeComponent();
-            frmMain = _frmMain;
+            mainForm = _mainForm;
             LoadLangText();
         }
 
@@ -29,8 +30,8 @@ namespace QuavoVia.UserControls
         {
             lbl_header.Text = Utils.lg("pn_send_report_title");
             btn_send.Text = Utils.lg("");
-            string strFileContent = Utils.currentRealPath + "\\Langs\\content_conn_error_" + LogInInfor.userLogin.langCode.ToLower() + ".txt";
-            rtxt_content.Text = Core.BaseUtils.ReadAllContentFile(strFileContent);
+            string strFileContent = Utils.currentRealPath + Path.DirectorySeparatorChar + "Langs" + Path.DirectorySeparatorChar + "content_conn_error_" + LogInInfor.userLogin.langCode.ToLower() + ".txt";
+            rtxt_content.Text = File.Exists(strFileContent) ? File.ReadAllText(strFileContent) : "";
             rtxt_content.SelectAll();
             rtxt_content.SelectionAlignment = HorizontalAlignment.Center;
             if (lbl_message.Visible)
@@ -64,39 +65,59 @@ namespace QuavoVia.UserControls
             this.BringToFront();
         }
 
-        public void ShowMe()
+        /// <summary>
+        /// Showing clears the message of an earlier send.
+        /// </summary>
+        public void ShowHide(bool _visible)
         {
-            lbl_message.Hide();
-            this.Show();
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    ShowHide(_visible);
+                }));
+                return;
+            }
+            if (_visible)
+            {
+                lbl_message.Hide();
+                this.BringToFront();
+                this.Show();
+            }
+            else
+            {
+                this.Hide();
+            }
         }
 
         private void Lbl_close_Click(object sender, EventArgs e)
         {
-            this.Hide();
+            ShowHide(false);
         }
 
-        private void Btn_send_Click(object sender, EventArgs e)
+        private async void Btn_send_Click(object sender, EventArgs e)
         {
             try
             {
                 lbl_message.Text = string.Empty;
                 ConnectionErrorIni connErrorFile = new ConnectionErrorIni(Utils.currentRealPath, Constants.connErrorFile, Constants.logConnErrorFile, Constants.passwordCrypto);
-                ConnErrorEntity connError = connErrorFile.ReadAllDatas();
+                Dictionary<string, string> connError = connErrorFile.ReadConnectionInfos();
                 if (connError == null)
                 {
                     this.UpdateMessage(Utils.lg("msg_error_nodata"), "msg_error_nodata", 2);
                     return;
                 }
 
-                connError.log_errors = connErrorFile.ReadContentLog();
-                Dictionary<string, string> results = APIConnectionBase.PostData(null, null, null, connError, Constants.sendConnectionErrorLink, true, "");
-                if (results.ContainsKey("error_content"))
+                connError["log_errors"] = connErrorFile.ReadContentLog();
+                connError["app_token"] = Constants.tokenLoggedIn;
+                Dictionary<string, string> results = await APIConnectionBase.PostData(Constants.sendConnectionErrorLink, connError, Constants.timeoutPostRequest);
+                if (results.ContainsKey("has_error"))
                 {
                     this.UpdateMessage(Utils.lg("msg_error_send_failed"), "msg_error_send_failed", 1);
                     return;
                 }
 
-                if (!results.ContainsKey("jsonResponseString"))
+                if (!results.ContainsKey("jsonResponseString") || results["jsonResponseString"].Trim() == "")
                 {
                     this.UpdateMessage(Utils.lg("msg_error_send_failed"), "msg_error_send_failed", 1);
                     return;
@@ -106,13 +127,22 @@ namespace QuavoVia.UserControls
                 JObject resultApi = JObject.Parse(jsonResult);
                 if (resultApi.ContainsKey("error_server"))
                 {
-                    this.UpdateMessage(Utils.lg("msg_error_send_failed") + " " + resultApi["error_server"]?.ToString(), "msg_error_send_failed", 1);
+                    // "code.number" shows as the text of the code plus the number; anything else
+                    // falls back to the generic code.
+                    string[] _arrCodes = resultApi["error_server"].ToString().Split('.');
+                    string _code = "0EX00x4", _error = "3603";
+                    if (_arrCodes.Length == 2)
+                    {
+                        _code = _arrCodes[0];
+                        _error = _arrCodes[1];
+                    }
+                    this.UpdateMessage(Utils.lg(_code) + " (" + _error + ")", _code, 1);
                     return;
                 }
 
-                connErrorFile.ClearDatas();
+                connErrorFile.ClearDatasThis();
                 this.UpdateMessage(Utils.lg("msg_error_send_done"), "msg_error_send_done", 0);
-                frmMain.ShowWarningConnError(false);
+                mainForm.ShowWarningConnError(false);
             }
             catch (Exception ex)
             {
