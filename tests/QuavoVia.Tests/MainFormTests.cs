@@ -16,7 +16,9 @@ namespace QuavoVia.Tests
         internal static MainForm StartLikeProgram()
         {
             string dir = Utils.currentRealPath + Path.DirectorySeparatorChar;
-            LogInInfor.userSetting = new UserSettingsIni(dir + Constants.userSettingsFile, Constants.passwordCrypto).LoadAllContentBefore(null);
+            UserSettingsIni settingsIni = new UserSettingsIni(dir + Constants.userSettingsFile, Constants.passwordCrypto);
+            settingsIni.UpdateIniBySectionKey("GENERAL", "SHOW_ALERT", "0"); // the intro's "don't show again", ticked before
+            LogInInfor.userSetting = settingsIni.LoadAllContentBefore(null);
             LogInInfor.langObj = new Lang(dir + "Langs" + Path.DirectorySeparatorChar);
             LogInInfor.userLogin = new UserEntity { langCode = Constants.defaultLangCode, version_client = Application.ProductVersion };
             LogInInfor.langObj.LoadContentLang(LogInInfor.userLogin.langCode);

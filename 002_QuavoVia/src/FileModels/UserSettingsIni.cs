@@ -15,7 +15,8 @@ namespace QuavoVia.FileModels
 
         /// <summary>
         /// Fills the GENERAL values before login. Never returns null; LangCode stays null when
-        /// absent and a missing flag reads as 0.
+        /// absent and a missing flag reads as 0, except SHOW_ALERT: the intro shows until the user
+        /// ticks "don't show again".
         /// </summary>
         public UserSettingsEntity LoadAllContentBefore(UserSettingsEntity current)
         {
@@ -24,7 +25,7 @@ namespace QuavoVia.FileModels
             settings.LangCode = general.ContainsKey("LANGUAGE_CODE") ? general["LANGUAGE_CODE"] : null;
             settings.LaunchStartup = ReadInt(general, "LAUNCH_STARTUP");
             settings.LaunchMinimized = ReadInt(general, "LAUNCH_MINIMIZED");
-            settings.ShowAlertPopup = ReadInt(general, "SHOW_ALERT");
+            settings.ShowAlertPopup = ReadInt(general, "SHOW_ALERT", 1);
             settings.ShowVpnNotification = ReadInt(general, "SHOW_NOTIFICATION");
             settings.AutoLogin = ReadInt(general, "AUTO_LOGIN");
             settings.AutoRefreshListLans = ReadInt(general, "AUTO_REFRESH_LISTLANS");
@@ -48,9 +49,8 @@ namespace QuavoVia.FileModels
             return settings;
         }
 
-        private static int ReadInt(Dictionary<string, string> keys, string key)
+        private static int ReadInt(Dictionary<string, string> keys, string key, int value = 0)
         {
-            int value = 0;
             if (keys.ContainsKey(key))
             {
                 int.TryParse(keys[key], out value);

@@ -392,6 +392,8 @@ namespace QuavoVia.Libraries
                 }
 
                 string systemX86Folder = Path.Combine(new string[] { Environment.GetFolderPath(Environment.SpecialFolder.SystemX86) });
+                // A host with no Windows system folder (Mono on Linux) has no VC runtime to install.
+                if (systemX86Folder == string.Empty) return true;
                 string destination_tapPath = systemX86Folder + "\\" + Constants.vcRuntimeFile;
                 if (!File.Exists(destination_tapPath))
                 {
