@@ -294,8 +294,8 @@ namespace QuavoVia.UserControls
         {
             // A flag value of 1 picks the enabled feature text. Any other value picks the disabled
             // text.
-            lbl_ft_hidden_ip.Text = roomObj.hidden_ip_address == 1 ? Constants.featureHiddenRooms["HIDDEN_IP"] : Constants.featureHiddenRooms["NOT_HIDDEN_IP"];
-            lbl_ft_static_ip.Text = roomObj.static_ip_address == 1 ? Constants.featureStaticIpRooms["STATIC_IP"] : Constants.featureStaticIpRooms["NOT_STATIC_IP"];
+            lbl_ft_hidden_ip.Text = roomObj.hidden_ip_address == 1 ? Constants.featureHiddenRooms["HIDDEN_IP_DESP"] : Constants.featureHiddenRooms["NOT_HIDDEN_IP_DESP"];
+            lbl_ft_static_ip.Text = roomObj.static_ip_address == 1 ? Constants.featureStaticIpRooms["STATIC_IP_DESP"] : Constants.featureStaticIpRooms["NOT_STATIC_IP_DESP"];
         }
 
         private void SettingPassword()
