@@ -142,8 +142,8 @@ namespace QuavoVia.Libraries
         {
             try
             {
-                // Quoted so a path with spaces runs as one file name.
-                startInfo.FileName = "\"" + Utils.currentRealPath + System.IO.Path.DirectorySeparatorChar + MyExeFileName + "\"";
+                // Unquoted: Process.Start quotes the file name itself, and Mono can't start a quoted one.
+                startInfo.FileName = Utils.currentRealPath + System.IO.Path.DirectorySeparatorChar + MyExeFileName;
                 startInfo.WorkingDirectory = Utils.currentRealPath + System.IO.Path.DirectorySeparatorChar;
 
                 // Without config content there is nothing to write or start; -1 reports failure to
