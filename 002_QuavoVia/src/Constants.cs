@@ -214,6 +214,7 @@ namespace QuavoVia
         public static double map_position_long = 105.7753897;
 
         public static string hostTestInternet = "8.8.8.8";
+        public static string locationByIpLink = "http://ip-api.com/json/";
         public static int timeoutPingTestServer = 11010;
 
         public static int maxCountCreatingRoom = 5;

@@ -190,7 +190,7 @@ namespace QuavoVia.Libraries
             LocationDetails locationObj = null;
             try
             {
-                string serviceUrl = "http://ip-api.com/json/" + ipAddress;
+                string serviceUrl = Constants.locationByIpLink + ipAddress;
 
                 using (HttpClient client = new HttpClient())
                 {
@@ -814,6 +814,12 @@ namespace QuavoVia.Libraries
                 if (paramPercent != null)
                 {
                     int.TryParse(paramPercent.value, out Constants.percentAfterCreateOrChange);
+                }
+
+                ParamEntity paramLocationByIp = _listParam.Find(item => item.name.Equals("LOCATION_BY_IP_URL"));
+                if (paramLocationByIp != null)
+                {
+                    Constants.locationByIpLink = paramLocationByIp.value;
                 }
 
                 ParamEntity paramHostTestInternet = _listParam.Find(item => item.name.Equals("HOST_CHECK_INTERNET"));
