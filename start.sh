@@ -1,0 +1,32 @@
+#!/usr/bin/env bash
+# Starts QuavoVia: builds it if needed, starts the API stand-in (stubs/ApiServer) on 127.0.0.1, runs the client under
+# Mono on $DISPLAY (or under xvfb-run when there is none) and stops the stand-in when the client exits.
+# As root everything runs in a private network namespace (unshare -n), so the VPN stand-ins' tunnels stay out of this
+# machine's network. Arguments go to the client (e.g. -h, started from the system's start-up).
+set -e
+cd "$(dirname "$0")"
+if [ "$(id -u)" = 0 ] && [ -z "$QUAVOVIA_NETNS" ]; then
+    exec env QUAVOVIA_NETNS=1 unshare -n "$0" "$@"
+fi
+[ -n "$QUAVOVIA_NETNS" ] && ip link set lo up
+
+OUT=002_QuavoVia/bin/Debug/net48
+API=stubs/ApiServer/bin/Debug/net48/QuavoVia.ApiServer.exe
+if [ ! -f "$OUT/QuavoVia.exe" ] || [ ! -f "$API" ]; then
+    dotnet build QuavoVia.slnx
+fi
+
+mono "$API" > "$OUT/api-stand-in.log" 2>&1 &
+API_PID=$!
+trap 'kill $API_PID 2>/dev/null' EXIT
+for i in $(seq 50); do
+    (exec 3<>/dev/tcp/127.0.0.1/18480) 2>/dev/null && break
+    sleep 0.2
+done
+
+export MONO_IOMAP=all PATH="$PWD/$OUT/stubs-bin:$PATH"
+if [ -n "$DISPLAY" ]; then
+    mono "$OUT/QuavoVia.exe" "$@"
+else
+    xvfb-run -a mono "$OUT/QuavoVia.exe" "$@"
+fi
