@@ -1,6 +1,3 @@
-using System;
-using System.Reflection;
-using System.Windows.Forms;
 using QuavoVia.EntityModels;
 using Xunit;
 
@@ -9,21 +6,14 @@ namespace QuavoVia.Tests
     [Collection("MainForm")]
     public class ScreensTests
     {
-        internal static void Click(Control owner, string name)
-        {
-            Control control = owner.Controls.Find(name, true)[0];
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
-            Application.DoEvents();
-        }
-
         [Fact]
         public void ConfirmExitOffersToKeepTheConnectionOnlyWhenConnected()
         {
-            MainForm mainForm = MainFormTests.StartLikeProgram();
+            MainForm mainForm = TestApp.StartLikeProgram();
             mainForm.boxConfirmExit.ShowPopup();
             Assert.True(mainForm.boxConfirmExit.Visible);
             Assert.False(mainForm.boxConfirmExit.Controls.Find("btn_no", true)[0].Visible);
-            Click(mainForm.boxConfirmExit, "btn_cancel");
+            TestApp.Click(mainForm.boxConfirmExit, "btn_cancel");
             Assert.False(mainForm.boxConfirmExit.Visible);
 
             mainForm.boxConnection.connectionInfosUsing.isConnected = true;
@@ -36,25 +26,25 @@ namespace QuavoVia.Tests
         [Fact]
         public void DetailRoomButtonsOpenTheirScreens()
         {
-            MainForm mainForm = MainFormTests.StartLikeProgram();
+            MainForm mainForm = TestApp.StartLikeProgram();
             LogInInfor.userLogin.userEmail = "owner@example.test";
             RoomEntity room = new RoomEntity { hashString = "h1", roomName = "LAN 1", managerUserEmail = "owner@example.test", created_lan_status = 1, serverCode = "us-1", vpnProtocol = "wg-udp" };
             LogInInfor.listRooms = new System.Collections.Generic.List<RoomEntity> { room };
             mainForm.boxDetailRoom.LoadCurrentData(room);
 
-            Click(mainForm.boxDetailRoom, "lbl_change_name");
+            TestApp.Click(mainForm.boxDetailRoom, "lbl_change_name");
             Assert.True(mainForm.boxChangeName.Visible);
-            Click(mainForm.boxDetailRoom, "lbl_change_password");
+            TestApp.Click(mainForm.boxDetailRoom, "lbl_change_password");
             Assert.True(mainForm.boxChangePassword.Visible);
-            Click(mainForm.boxDetailRoom, "lbl_clear_password");
+            TestApp.Click(mainForm.boxDetailRoom, "lbl_clear_password");
             Assert.True(mainForm.boxConfirmClearPassword.Visible);
-            Click(mainForm.boxDetailRoom, "btn_delete");
+            TestApp.Click(mainForm.boxDetailRoom, "btn_delete");
             Assert.True(mainForm.boxConfirmDelete.Visible);
-            Click(mainForm.boxDetailRoom, "lbl_change_server");
+            TestApp.Click(mainForm.boxDetailRoom, "lbl_change_server");
             Assert.True(mainForm.boxSelectServer.Visible);
-            Click(mainForm.boxDetailRoom, "lbl_devices");
+            TestApp.Click(mainForm.boxDetailRoom, "lbl_devices");
             Assert.True(mainForm.boxDevicesOnRoom.Visible);
-            Click(mainForm.boxDetailRoom, "lbl_users");
+            TestApp.Click(mainForm.boxDetailRoom, "lbl_users");
             Assert.True(mainForm.boxUsersOnRoom.Visible);
             LogInInfor.listRooms = null;
             mainForm.Dispose();
