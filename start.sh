@@ -1,12 +1,12 @@
 #!/usr/bin/env bash
 # Starts QuavoVia: builds it if needed, starts the API stand-in (stubs/ApiServer) on 127.0.0.1, runs the client under
 # Mono on $DISPLAY (or under xvfb-run when there is none) and stops the stand-in when the client exits.
-# As root everything runs in a private network namespace (unshare -n), so the VPN stand-ins' tunnels stay out of this
-# machine's network. Arguments go to the client (e.g. -h, started from the system's start-up).
+# As root everything runs in a private network and process namespace (unshare -n -p), so the VPN stand-ins' tunnels stay
+# out of this machine's network and other runs' processes. Arguments go to the client (e.g. -h, started from the system's start-up).
 set -e
 cd "$(dirname "$0")"
 if [ "$(id -u)" = 0 ] && [ -z "$QUAVOVIA_NETNS" ]; then
-    exec env QUAVOVIA_NETNS=1 unshare -n "$0" "$@"
+    exec env QUAVOVIA_NETNS=1 unshare -n -p -f --mount-proc "$0" "$@"
 fi
 [ -n "$QUAVOVIA_NETNS" ] && ip link set lo up
 

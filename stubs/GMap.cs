@@ -240,15 +240,13 @@ namespace GMap.NET.WindowsForms
                     {
                         if (marker == null) continue;
                         Rectangle bounds = MarkerBounds(marker);
+                        // The dot goes under the Bitmap too, so a marker whose art is a blank placeholder still shows.
+                        graph.FillEllipse(Brushes.LimeGreen, bounds);
+                        graph.DrawEllipse(Pens.White, bounds);
                         GMarkerGoogle googleMarker = marker as GMarkerGoogle;
                         if (googleMarker != null && googleMarker.Bitmap != null)
                         {
                             graph.DrawImage(googleMarker.Bitmap, bounds);
-                        }
-                        else
-                        {
-                            graph.FillEllipse(Brushes.LimeGreen, bounds);
-                            graph.DrawEllipse(Pens.White, bounds);
                         }
                     }
                 }
@@ -327,6 +325,15 @@ namespace GMap.NET.WindowsForms
             if (marker != null && OnMarkerClick != null) OnMarkerClick(marker, e);
         }
 
+        /// <summary>
+        /// Takes the focus under the pointer, as the real control does, so that the wheel reaches it.
+        /// </summary>
+        protected override void OnMouseEnter(EventArgs e)
+        {
+            base.OnMouseEnter(e);
+            Focus();
+        }
+
         protected override void OnMouseWheel(MouseEventArgs e)
         {
             base.OnMouseWheel(e);
@@ -346,7 +353,7 @@ namespace GMap.NET.WindowsForms.Markers
     }
 
     /// <summary>
-    /// Marker drawn as its Bitmap when one is set, otherwise as a green dot.
+    /// Marker drawn as a green dot, with its Bitmap (when one is set) on top.
     /// </summary>
     public class GMarkerGoogle : GMapMarker
     {

@@ -1117,6 +1117,8 @@ namespace QuavoVia
                 boxConfirmRequest.ShowHide(false);
                 boxConfirmRemoveDevice.ShowHide(false);
                 boxConfirmUser.ShowHide(false);
+                // Mono sees a call from another thread (InvokeRequired) only once the handle exists; made here, on the UI thread.
+                IntPtr confirmUserHandle = boxConfirmUser.Handle;
                 boxConfirmUserMore.ShowHide(false);
                 boxConfirmExit.ShowHide(false);
                 boxConfirmUpdate.ShowHide(false);

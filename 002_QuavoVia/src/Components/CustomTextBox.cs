@@ -496,6 +496,10 @@ namespace QuavoVia.Components
 				txb_control.Multiline = true;
 				txb_control.MinimumSize = new Size(0, txtHeight);
 				txb_control.Multiline = false;
+				// Mono drops the system password char when Multiline goes off again, so it is set anew.
+				bool masked = txb_control.UseSystemPasswordChar;
+				txb_control.UseSystemPasswordChar = !masked;
+				txb_control.UseSystemPasswordChar = masked;
 
 				this.Height = txb_control.Height + this.Padding.Top + this.Padding.Bottom;
 			}

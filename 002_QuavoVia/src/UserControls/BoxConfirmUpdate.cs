@@ -31,6 +31,10 @@ namespace QuavoVia.UserControls
 
             this.mainForm = _mainForm;
 
+            // The handle is made here, on the UI thread: the first ShowPopup comes from the connect task,
+            // and a control whose handle that thread made can't be hidden later from the UI thread.
+            IntPtr temp = this.Handle;
+
             this.ResizeScaleCustomComponents();
 
             this.LoadLangText();

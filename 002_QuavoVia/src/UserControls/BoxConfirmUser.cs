@@ -19,6 +19,9 @@ namespace QuavoVia.UserControls
 		{
 			InitializeComponent();
 			mainForm = _mainForm;
+			// The handle is made here, on the UI thread: ShowPopup often comes first from a worker
+			// (a failed connect), and a control whose handle that thread made can't be hidden later.
+			IntPtr temp = this.Handle;
 
 			LoadLangText();
 		}

@@ -586,7 +586,7 @@ namespace QuavoVia.UserControls
                     LogInInfor.listExecutingRooms[roomObj.hashString] = processObj;
 
                     LogInInfor.listRooms = Models.UpdateRoomByHashString(roomObj.hashString, LogInInfor.listRooms, dataUpdate);
-                    mainForm.boxRoomSetting.UpdateStatusByRoomObj(roomObj, false);
+                    mainForm.boxRoomSetting.RequiredReloadListRooms();
 
                     bool isCreatedThreadSuccess = StartThreadCreateRoom(roomObj);
                     if (!isCreatedThreadSuccess)

@@ -41,6 +41,9 @@ namespace QuavoVia.UserControls
             // roomObj still null, only the fixed texts and the disconnected button state are set.
             LoadLangText();
             mainParent = _mainForm;
+            // Sized as the other setting boxes; version B's taller panel scrolls inside it.
+            this.Size = new Size((int)(655 * mainParent.GetCurrentScale()), (int)(473 * mainParent.GetCurrentScale()));
+            this.AutoScroll = true;
         }
 
         public void ShowHide(bool _visible)

@@ -253,7 +253,7 @@ namespace QuavoVia.UserControls
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                BaseUtils.CallOtherApp(Utils.currentRealPath + "\\" + Constants.updateAppFileName);
+                BaseUtils.CallOtherApp(Utils.currentRealPath + Path.DirectorySeparatorChar + Constants.updateAppFileName);
             }
             catch (Exception ex)
             {

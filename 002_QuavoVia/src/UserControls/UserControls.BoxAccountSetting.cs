@@ -120,12 +120,13 @@ namespace QuavoVia.UserControls
 
         /// <summary>
         /// Fills the two lines that LoadDatasPreDone leaves as placeholders while data is still
-        /// loading.
+        /// loading, and the plan name, which comes with the same data.
         /// </summary>
         public void LoadDatasAfterDone()
         {
             SetLblText(lbl_account_info, Utils.lg("pn_account_time_created") + ": " + LogInInfor.userLogin.userCreatedAt);
             SetLblText(lbl_valid, Utils.lg("pn_account_valid") + ": " + LogInInfor.planEndDate);
+            UpdatePlanName();
         }
 
         /// <summary>
