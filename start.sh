@@ -8,7 +8,13 @@ cd "$(dirname "$0")"
 if [ "$(id -u)" = 0 ] && [ -z "$QUAVOVIA_NETNS" ]; then
     exec env QUAVOVIA_NETNS=1 unshare -n -p -f --mount-proc "$0" "$@"
 fi
-[ -n "$QUAVOVIA_NETNS" ] && ip link set lo up
+if [ -n "$QUAVOVIA_NETNS" ]; then
+    # The machine's network card (the program takes the device's MAC address from it) and a default route that
+    # fails at once, as a machine with its network unplugged from the outside world: only 127.0.0.1 answers.
+    ip link set lo up
+    ip link add eth0 address 02:00:00:00:00:01 type veth peer name eth1
+    ip link set eth0 up && ip link set eth1 up && ip route add unreachable default
+fi
 
 OUT=002_QuavoVia/bin/Debug/net48
 API=stubs/ApiServer/bin/Debug/net48/QuavoVia.ApiServer.exe

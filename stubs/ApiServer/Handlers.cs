@@ -704,15 +704,18 @@ namespace QuavoVia.ApiStandIn
             return Config(client, store.Server(room.ServerCode), room.NetworkVpn, room.NetworkVpn);
         }
 
-        /// <summary>The tunnel config (wg-style for wg-udp, ovpn-style otherwise) with the client's address in the network.</summary>
-        private static JObject Config(Client client, ServerData server, string network, string allowedIps)
+        /// <summary>
+        /// The tunnel config (wg-style for wg-udp, ovpn-style otherwise) with the client's address in the network. The ovpn
+        /// device is the TAP adapter the client looks for by its description (TAP_DESCRIPTION; on Linux the name is the description).
+        /// </summary>
+        private JObject Config(Client client, ServerData server, string network, string allowedIps)
         {
             string gateway = ApiStore.Gateway(network);
             bool tcp = client.Protocol == "ovpn-tcp";
             string text = client.Protocol == "wg-udp"
                 ? "[Interface]\nPrivateKey = " + ApiStore.RandomKey() + "\nAddress = " + client.Ip + "/24\nDNS = " + gateway + "\n\n[Peer]\nPublicKey = "
                     + ApiStore.RandomKey() + "\nAllowedIPs = " + allowedIps + "\nEndpoint = " + server.IpAddressServer + ":51820\nPersistentKeepalive = 25\n"
-                : "client\ndev tun\ntopology subnet\nproto " + (tcp ? "tcp-client" : "udp") + "\nremote " + server.IpAddressServer + " " + (tcp ? 443 : 1194)
+                : "client\ndev " + store.Data.Settings["TAP_DESCRIPTION"] + "\ntopology subnet\nproto " + (tcp ? "tcp-client" : "udp") + "\nremote " + server.IpAddressServer + " " + (tcp ? 443 : 1194)
                     + "\nifconfig " + client.Ip + " 255.255.255.0\nroute-gateway " + gateway + "\nnobind\npersist-key\npersist-tun\nverb 3\n";
             return new JObject
             {
