@@ -326,6 +326,28 @@ namespace QuavoVia.Tests
             Disconnect(mainForm);
         }
 
+        /// <summary>
+        /// Exit's "drop the connection" (BoxConfirmExit → ExitedApp(true)) clears up through ProcessBeforeExit before
+        /// the process ends; "keep it" (false) leaves the tunnel up. Environment.Exit itself can't run in the test host.
+        /// </summary>
+        [Fact]
+        public void ExitDropsTheConnectionOnlyWhenAsked()
+        {
+            MainForm mainForm = LogIn("alice@example.com", "alice-pass");
+            TestApp.Click(mainForm.boxConnection, "pic_button_connection");
+            Until(mainForm, () => Connected(mainForm) && mainForm.boxConnection.connectionInfosUsing.ipAddressVpn != null);
+            ConnectionInfors infos = mainForm.boxConnection.connectionInfosUsing;
+            Until(mainForm, () => ClientOnline(infos.clientId) && ConnectionIniValue("IS_CONNECTED") == "1");
+
+            Raise(mainForm, "ProcessBeforeExit", false);
+            TestApp.WaitFor(() => false, 1000);
+            Assert.True(new NetAdaptersUtils().CheckExistsAdapter(infos.adapterDescription) && ClientOnline(infos.clientId));
+
+            Raise(mainForm, "ProcessBeforeExit", true);
+            Until(mainForm, () => !new NetAdaptersUtils().CheckExistsAdapter(infos.adapterDescription) && !ClientOnline(infos.clientId) && ConnectionIniValue("IS_CONNECTED") == "0");
+            LogOut(mainForm);
+        }
+
         [Fact]
         public void PreviousSessionIsRestoredAtTheNextStart()
         {
