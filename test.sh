@@ -29,14 +29,17 @@ for class in $(sed -n 's/^ *public class \([A-Za-z]*Tests\)\b.*/\1/p' tests/Quav
         timeout -k 10 300 xvfb-run -a dotnet test --no-build tests/QuavoVia.Tests --logger "console;verbosity=normal" --filter "$filter" > "$log" 2>&1
         rc=$?
         cat "$log"
-        grep -oE '^  (Passed|Failed) QuavoVia\.Tests\.[A-Za-z0-9_.]+' "$log" >> "$results"
-        [ $rc -lt 124 ] && ! grep -q "Test Run Aborted" "$log" && break
+        finished=$(grep -oE '^  (Passed|Failed) QuavoVia\.Tests\.[A-Za-z0-9_.]+' "$log")
+        echo "$finished" >> "$results"
+        crashed=0
+        [ $rc -lt 124 ] && ! grep -q "Test Run Aborted" "$log" || crashed=1
+        [ $crashed = 0 ] && break
         echo "The test host of $class crashed or hung (try $try): the tests it did not finish run again."
-        for t in $(grep -oE '^  (Passed|Failed) QuavoVia\.Tests\.[A-Za-z0-9_.]+' "$log" | awk '{print $2}'); do
+        for t in $(echo "$finished" | awk '{print $2}'); do
             filter="$filter&FullyQualifiedName!=$t"
         done
     done
-    [ $rc -lt 124 ] && ! grep -q "Test Run Aborted" "$log" || status=1
+    [ $crashed = 0 ] || status=1
 done
 passed=$(grep -c '^  Passed ' "$results") failed=$(grep -c '^  Failed ' "$results")
 [ "$failed" = 0 ] || status=1

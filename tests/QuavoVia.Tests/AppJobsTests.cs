@@ -229,25 +229,11 @@ namespace QuavoVia.Tests
             Assert.EndsWith(": " + LogInInfor.planEndDate, Find(mainForm.boxAccountSetting, "lbl_valid").Text);
             Assert.EndsWith(": " + LogInInfor.userLogin.userCreatedAt, Find(mainForm.boxAccountSetting, "lbl_account_info").Text);
 
-            // The browser is a small script that writes down the address it is given.
-            string bin = Path.Combine(Path.GetTempPath(), "qv-browser");
-            Directory.CreateDirectory(bin);
-            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> " + bin + "/visited\n");
-            File.Delete(Path.Combine(bin, "visited"));
-            System.Diagnostics.Process.Start("chmod", "+x " + bin + "/xdg-open").WaitForExit();
-            string path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
-            try
+            string[] visited = TestApp.VisitedInBrowser(2, () =>
             {
                 TestApp.Click(mainForm.boxAccountSetting, "btn_renew");
                 TestApp.Click(mainForm.boxAccountSetting, "btn_changepassword");
-                Assert.True(TestApp.WaitFor(() => File.Exists(bin + "/visited") && File.ReadAllLines(bin + "/visited").Length == 2));
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PATH", path);
-            }
-            string[] visited = File.ReadAllLines(bin + "/visited");
+            });
             Assert.StartsWith(Constants.renewLink + "?tkal=" + LogInInfor.tokenAutoLogin + "&", visited[0]);
             Assert.StartsWith(Constants.changePasswordLink + "?tkal=" + LogInInfor.tokenAutoLogin + "&", visited[1]);
             mainForm.Dispose();

@@ -252,28 +252,16 @@ namespace QuavoVia.Tests
         [Fact]
         public void SignUpForgotAndHelpLinksGoToTheSystemBrowser()
         {
-            string bin = Path.Combine(Path.GetTempPath(), "qv-login-browser");
-            Directory.CreateDirectory(bin);
-            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> " + bin + "/visited\n");
-            File.Delete(Path.Combine(bin, "visited"));
-            System.Diagnostics.Process.Start("chmod", "+x " + bin + "/xdg-open").WaitForExit();
-            string path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
             MainForm mainForm = OpenLogin();
-            try
+            string[] visited = TestApp.VisitedInBrowser(3, () =>
             {
                 TestApp.Click(mainForm.boxLogin, "lbl_signup");
                 TestApp.Click(mainForm.boxLogin, "lbl_forgot");
                 TestApp.Click(mainForm.boxMenuSetting, "lbl_support");
-                Assert.True(TestApp.WaitFor(() => File.Exists(bin + "/visited") && File.ReadAllLines(bin + "/visited").Length == 3));
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PATH", path);
-                mainForm.Dispose();
-            }
+            });
+            mainForm.Dispose();
             string lg = LogInInfor.userLogin.langCode;
-            Assert.Equal(new[] { Constants.createAccountLink + "?lg=" + lg, Constants.helpLink, Constants.resetPasswordLink + "?lg=" + lg }.OrderBy(url => url), File.ReadAllLines(bin + "/visited").OrderBy(url => url));
+            Assert.Equal(new[] { Constants.createAccountLink + "?lg=" + lg, Constants.helpLink, Constants.resetPasswordLink + "?lg=" + lg }.OrderBy(url => url), visited.OrderBy(url => url));
         }
     }
 }
