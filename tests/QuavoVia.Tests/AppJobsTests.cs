@@ -140,6 +140,10 @@ namespace QuavoVia.Tests
         public void ConnectionErrorReportIsSentFromTheTitleBarIconThenCleared()
         {
             MainForm mainForm = LogIn();
+            // Connect goes on only once the check for a session to restore is over: this window's, which runs just after
+            // login, and an earlier test's window's, which may still be on its way out.
+            TestApp.WaitFor(() => false, 1500);
+            Assert.True(TestApp.WaitFor(() => !LogInInfor.statusRestoring));
             List<ServerData> servers = TestApp.Store.Data.Servers.ToList();
             TestApp.Store.Data.Servers.Clear(); // the server is gone: the connect fails and keeps a report
             try
