@@ -143,6 +143,12 @@ namespace QuavoVia
             MaximizedBounds = Screen.FromHandle(Handle).WorkingArea;
 
             SetLabelVisible(lbl_version_warning, false);
+            // The title-bar icons are first shown from worker threads; their handles are made here, on the UI thread (as boxConfirmUser's),
+            // in the title bar's window.
+            IntPtr panelTopHandle = panel_top.Handle;
+            IntPtr versionWarningHandle = lbl_version_warning.Handle;
+            IntPtr connErrorHandle = lbl_conn_error.Handle;
+            IntPtr newRequestsHandle = lbl_new_requests.Handle;
 
             ResizeScalePanels();
             AddAllBoxesInto();

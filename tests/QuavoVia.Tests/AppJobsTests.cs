@@ -36,7 +36,6 @@ namespace QuavoVia.Tests
             TestApp.StartStandIn();
             LogInInfor.connVPN = new ConnectionVPN();
             MainForm mainForm = TestApp.StartLikeProgram();
-            mainForm.SettingsLogin(false);
             ((CustomTextBox)mainForm.boxLogin.Controls.Find("txb_email", true)[0]).Texts = email;
             ((CustomTextBox)mainForm.boxLogin.Controls.Find("txb_password", true)[0]).Texts = password;
             TestApp.Click(mainForm.boxLogin, "btn_login");
@@ -233,13 +232,15 @@ namespace QuavoVia.Tests
             Assert.EndsWith(": " + LogInInfor.planEndDate, Find(mainForm.boxAccountSetting, "lbl_valid").Text);
             Assert.EndsWith(": " + LogInInfor.userLogin.userCreatedAt, Find(mainForm.boxAccountSetting, "lbl_account_info").Text);
 
-            string[] visited = TestApp.VisitedInBrowser(2, () =>
+            string[] visited = TestApp.VisitedInBrowser(3, () =>
             {
                 TestApp.Click(mainForm.boxAccountSetting, "btn_renew");
                 TestApp.Click(mainForm.boxAccountSetting, "btn_changepassword");
+                TestApp.Click(mainForm.boxMenuSetting, "lbl_support");
             });
             Assert.StartsWith(Constants.renewLink + "?tkal=" + LogInInfor.tokenAutoLogin + "&", visited[0]);
             Assert.StartsWith(Constants.changePasswordLink + "?tkal=" + LogInInfor.tokenAutoLogin + "&", visited[1]);
+            Assert.Equal(Constants.helpLink, visited[2]);
             mainForm.Dispose();
         }
 

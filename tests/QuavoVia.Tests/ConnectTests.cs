@@ -62,7 +62,6 @@ namespace QuavoVia.Tests
             }
             LogInInfor.listServersForConnect = null;
             MainForm mainForm = TestApp.StartLikeProgram();
-            mainForm.SettingsLogin(false);
             ((CustomTextBox)mainForm.boxLogin.Controls.Find("txb_email", true)[0]).Texts = email;
             ((CustomTextBox)mainForm.boxLogin.Controls.Find("txb_password", true)[0]).Texts = password;
             TestApp.Click(mainForm.boxLogin, "btn_login");

@@ -23,7 +23,6 @@ namespace QuavoVia.Tests
             System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             LogInInfor.planUser = null; // as at a fresh start, before an earlier test's login
             MainForm mainForm = TestApp.StartLikeProgram();
-            mainForm.SettingsLogin(false);
             Type(mainForm.boxLogin, "txb_email", email);
             Type(mainForm.boxLogin, "txb_password", password);
             LogInInfor.listServersCreateLAN = null;
@@ -281,6 +280,10 @@ namespace QuavoVia.Tests
         {
             Room room = SeedRoom(Alice, "Delete Me");
             MainForm mainForm = LogIn(Alice, "alice-pass");
+            OpenDetail(mainForm, "Delete Me");
+            Press(mainForm.boxDetailRoom, "btn_delete");
+            Assert.True(mainForm.boxConfirmDelete.Visible);
+            Press(mainForm.boxConfirmDelete, "btn_cancel");
             Press(mainForm.boxLeftDashboard, "lbl_list_lan");
             CellClick(mainForm.boxRoomSetting, 10, RowOf(mainForm.boxRoomSetting, "Delete Me"));
             Assert.True(mainForm.boxConfirmDelete.Visible);

@@ -27,7 +27,6 @@ namespace QuavoVia.Tests
             TestApp.StartStandIn();
             LogInInfor.connVPN = new ConnectionVPN();
             MainForm mainForm = TestApp.StartLikeProgram();
-            mainForm.SettingsLogin(false);
             return mainForm;
         }
 
@@ -152,8 +151,7 @@ namespace QuavoVia.Tests
 
             try
             {
-                mainForm = TestApp.StartLikeProgram();
-                mainForm.SettingsLogin(true);
+                mainForm = TestApp.StartLikeProgram(true);
                 Assert.True(TestApp.WaitFor(() => OnDashboard(mainForm, "carol@example.com")));
                 mainForm.Dispose();
             }
@@ -168,16 +166,11 @@ namespace QuavoVia.Tests
         public void RememberedPasswordIsMaskedWhenTheLoginScreenIsSetBeforeTheWindowShows()
         {
             TestApp.StartStandIn();
-            TestApp.StartLikeProgram().Dispose();
             RememberUserIni rememberIni = new RememberUserIni(Dir + Constants.userRememberLoginFile, Constants.passwordCrypto);
             rememberIni.UpdateRemembrObj(new UserEntity { userEmail = "alice@example.com", userPassoword = "alice-pass", rememberMe = 1 });
             try
             {
-                // Program.Main's order: the window's handle, then the login screen, then the window shows.
-                MainForm mainForm = new MainForm();
-                IntPtr handle = mainForm.Handle;
-                mainForm.SettingsLogin(false);
-                mainForm.Show();
+                MainForm mainForm = TestApp.StartLikeProgram();
                 Application.DoEvents();
                 TextBox box = (TextBox)Find(Find(mainForm.boxLogin, "txb_password"), "txb_control");
                 Assert.Equal("alice-pass", box.Text);
@@ -250,18 +243,17 @@ namespace QuavoVia.Tests
         }
 
         [Fact]
-        public void SignUpForgotAndHelpLinksGoToTheSystemBrowser()
+        public void SignUpAndForgotLinksGoToTheSystemBrowser()
         {
             MainForm mainForm = OpenLogin();
-            string[] visited = TestApp.VisitedInBrowser(3, () =>
+            string[] visited = TestApp.VisitedInBrowser(2, () =>
             {
                 TestApp.Click(mainForm.boxLogin, "lbl_signup");
                 TestApp.Click(mainForm.boxLogin, "lbl_forgot");
-                TestApp.Click(mainForm.boxMenuSetting, "lbl_support");
             });
             mainForm.Dispose();
             string lg = LogInInfor.userLogin.langCode;
-            Assert.Equal(new[] { Constants.createAccountLink + "?lg=" + lg, Constants.helpLink, Constants.resetPasswordLink + "?lg=" + lg }.OrderBy(url => url), visited.OrderBy(url => url));
+            Assert.Equal(new[] { Constants.createAccountLink + "?lg=" + lg, Constants.resetPasswordLink + "?lg=" + lg }.OrderBy(url => url), visited.OrderBy(url => url));
         }
     }
 }

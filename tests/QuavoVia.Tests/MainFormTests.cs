@@ -9,8 +9,7 @@ namespace QuavoVia.Tests
         [Fact]
         public void MainFormStartsOnTheLoginScreen()
         {
-            MainForm mainForm = TestApp.StartLikeProgram();
-            mainForm.SettingsLogin(true, false, "");
+            MainForm mainForm = TestApp.StartLikeProgram(true);
             Application.DoEvents();
             Assert.True(mainForm.boxLogin.Visible);
             Assert.False(mainForm.boxLogin2FA.Visible);

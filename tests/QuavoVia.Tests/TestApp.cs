@@ -43,9 +43,10 @@ namespace QuavoVia.Tests
         }
 
         /// <summary>
-        /// The part of Program.Main that sets up LogInInfor before the main window, then the window itself.
+        /// The part of Program.Main that sets up LogInInfor before the main window, then the window itself in Program.Main's
+        /// order: its handle, the login screen, then the window shows.
         /// </summary>
-        internal static MainForm StartLikeProgram()
+        internal static MainForm StartLikeProgram(bool checkAutoLogin = false)
         {
             string dir = Utils.currentRealPath + Path.DirectorySeparatorChar;
             UserSettingsIni settingsIni = new UserSettingsIni(dir + Constants.userSettingsFile, Constants.passwordCrypto);
@@ -59,16 +60,21 @@ namespace QuavoVia.Tests
             LogInInfor.computerName = Environment.MachineName;
             LogInInfor.userSetting.VpnProtocol = LogInInfor.userSetting.VpnProtocol ?? Constants.protoDefaultUsed;
             MainForm mainForm = new MainForm();
+            IntPtr handle = mainForm.Handle;
+            mainForm.SettingsLogin(checkAutoLogin);
             mainForm.Show();
             return mainForm;
         }
 
         /// <summary>
-        /// Raises the control's Click as a mouse click would.
+        /// Raises the control's Click as a mouse click would; a click reaches only a window that the UI thread made and
+        /// that lies where the control is on screen.
         /// </summary>
         internal static void Click(Control owner, string name)
         {
             Control control = owner.Controls.Find(name, true)[0];
+            Assert.True(control.IsHandleCreated && !control.InvokeRequired, name + "'s window was not made by the UI thread");
+            Assert.True(control.Parent.RectangleToScreen(control.Bounds).Contains(control.PointToScreen(System.Drawing.Point.Empty)), name + "'s window is not in its place");
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
             Application.DoEvents();
         }
