@@ -78,7 +78,8 @@ namespace QuavoVia.Tests
         /// <summary>Offers a newer version (required or not) and runs the check as Program does at start.</summary>
         private static void OfferVersion(MainForm mainForm, string required)
         {
-            LogInInfor.userLogin.version_client = typeof(MainForm).Assembly.GetName().Version.ToString(); // QuavoVia's own, as in the program
+            // Application.ProductVersion of the program (this process's is the test host's)
+            LogInInfor.userLogin.version_client = typeof(MainForm).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion;
             TestApp.Store.Data.LatestVersion["version"] = "9.9.0.0";
             TestApp.Store.Data.LatestVersion["required_version"] = required;
             mainForm.CheckNewVersion(Constants.wgImageName);
