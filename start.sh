@@ -30,7 +30,7 @@ for i in $(seq 50); do
     sleep 0.2
 done
 
-export MONO_IOMAP=all PATH="$PWD/$OUT/stubs-bin:$PATH"
+export MONO_IOMAP=all PATH="$PWD/$OUT/stubs-bin:$PATH" FONTCONFIG_FILE="$PWD/stubs/fonts/fonts.conf"
 if [ -n "$DISPLAY" ]; then
     mono "$OUT/QuavoVia.exe" "$@"
 else

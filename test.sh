@@ -15,7 +15,7 @@ else
     ip link set lo up
 fi
 # (no gdb: a crashed host then ends at once)
-export MONO_DEBUG=no-gdb-backtrace MONO_IOMAP=all PATH="$PWD/tests/QuavoVia.Tests/bin/Debug/net48/stubs-bin:$PATH"
+export MONO_DEBUG=no-gdb-backtrace MONO_IOMAP=all PATH="$PWD/tests/QuavoVia.Tests/bin/Debug/net48/stubs-bin:$PATH" FONTCONFIG_FILE="$PWD/stubs/fonts/fonts.conf"
 if [ $# -gt 0 ]; then
     xvfb-run -a dotnet test --no-build tests/QuavoVia.Tests "$@" # (not exec: as pid 1 xvfb-run waits forever)
     exit
