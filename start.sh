@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts QuavoVia: builds it if needed, starts the API stand-in (stubs/ApiServer) on 127.0.0.1, runs the client under
-# Mono on $DISPLAY (or under xvfb-run when there is none) and stops the stand-in when the client exits.
+# Mono on $DISPLAY (or under xvfb-run, with a system tray, when there is none) and stops the stand-in when the client exits.
 # As root everything runs in a private network and process namespace (unshare -n -p), so the VPN stand-ins' tunnels stay
 # out of this machine's network and other runs' processes. Arguments go to the client (e.g. -h, started from the system's start-up).
 set -e
@@ -34,5 +34,7 @@ export MONO_IOMAP=all PATH="$PWD/$OUT/stubs-bin:$PATH" FONTCONFIG_FILE="$PWD/stu
 if [ -n "$DISPLAY" ]; then
     mono "$OUT/QuavoVia.exe" "$@"
 else
-    xvfb-run -a mono "$OUT/QuavoVia.exe" "$@"
+    # A bare X server has no system tray: Debian's trayer gives one, at the bottom right as on Windows (the tray menu
+    # opens up and left of the icon).
+    xvfb-run -a sh -c 'trayer --edge bottom --align right --widthtype request >/dev/null 2>&1 & sleep 1; exec mono "$0" "$@"' "$OUT/QuavoVia.exe" "$@"
 fi

@@ -1570,7 +1570,8 @@ namespace QuavoVia
             {
                 try
                 {
-                    frmTrayMenu.DestroyTray();
+                    // The windows are closed on the UI thread that owns them (closed from here, Mono disposed them twice).
+                    Invoke(new MethodInvoker(frmTrayMenu.DestroyTray));
 
                     Thread _clearThread = new Thread(() => ProcessBeforeExit(requireDisconnect));
                     _clearThread.IsBackground = true;
@@ -1585,7 +1586,7 @@ namespace QuavoVia
                 }
                 finally
                 {
-                    CloseApp();
+                    Invoke(new MethodInvoker(CloseApp));
                 }
                 taskProcessExitApp.SetResult(true);
 
@@ -1923,6 +1924,7 @@ namespace QuavoVia
             {
                 this.Close();
                 this.Dispose();
+                notifyIcon.Visible = false; // a tray icon left visible is removed by its finalizer at exit, which Mono waits ~40 s for
                 Environment.Exit(0);
             }
             catch (Exception ex)

@@ -264,6 +264,7 @@ namespace QuavoVia.Tests
             click.Invoke(mainForm, new object[] { null, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0) }); // the menu is a dialog
             Assert.NotNull(tray);
             Assert.False(tray.Visible);
+            Assert.True(mainForm.Enabled); // the menu's end gives the main window back
             Assert.True(mainForm.boxConfirmExit.Visible); // exit asks before it ends the program
             TestApp.Click(mainForm.boxConfirmExit, "btn_cancel");
             Assert.False(mainForm.boxConfirmExit.Visible);

@@ -85,28 +85,16 @@ namespace QuavoVia.Tests
         }
 
         /// <summary>
-        /// Runs the clicks with the system browser (xdg-open) replaced by a script that writes down each address it is
-        /// given, waits for that many addresses and returns them.
+        /// Runs the clicks, waits until the browser stand-in (stubs/native/xdg-open, on test.sh's PATH) has been given that
+        /// many addresses and returns them.
         /// </summary>
         internal static string[] VisitedInBrowser(int count, Action clicks)
         {
-            string bin = Path.Combine(Path.GetTempPath(), "qv-browser");
-            Directory.CreateDirectory(bin);
-            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> " + bin + "/visited\n");
-            File.Delete(Path.Combine(bin, "visited"));
-            Process.Start("chmod", "+x " + bin + "/xdg-open").WaitForExit();
-            string path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
-            try
-            {
-                clicks();
-                Assert.True(WaitFor(() => File.Exists(bin + "/visited") && File.ReadAllLines(bin + "/visited").Length == count));
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PATH", path);
-            }
-            return File.ReadAllLines(bin + "/visited");
+            string log = Path.Combine(Utils.currentRealPath, "browser.log");
+            File.Delete(log);
+            clicks();
+            Assert.True(WaitFor(() => File.Exists(log) && File.ReadAllLines(log).Length == count));
+            return File.ReadAllLines(log);
         }
 
         /// <summary>

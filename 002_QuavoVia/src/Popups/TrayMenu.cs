@@ -61,15 +61,16 @@ namespace QuavoVia.Popups
                     if (_visible)
                         Show();
                     else
-                        Hide();
+                        DialogResult = DialogResult.Cancel;
                 }));
             }
             else
             {
+                // The menu is shown with ShowDialog: a dialog result ends it (under Mono, Hide() leaves the main window disabled).
                 if (_visible)
                     Show();
                 else
-                    Hide();
+                    DialogResult = DialogResult.Cancel;
             }
         }
 
