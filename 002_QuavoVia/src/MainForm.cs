@@ -1601,7 +1601,7 @@ namespace QuavoVia
             await TaskProcessExitApp(requireDisconnect).ConfigureAwait(false);
         }
 
-        private void ProcessConnectionOnLaunch()
+        public void ProcessConnectionOnLaunch()
         {
             try
             {

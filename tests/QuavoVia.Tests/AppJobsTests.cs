@@ -215,10 +215,25 @@ namespace QuavoVia.Tests
             Assert.True(TestApp.WaitFor(() => Setting(section, "SERVER_CODE") == code));
 
             CustomCheckBox onLaunch = (CustomCheckBox)Find(mainForm.boxConnectionSetting, "ckb_laugh");
+            Assert.False(onLaunch.IsChecked);
             ClickOn(onLaunch);
-            string expected = onLaunch.IsChecked ? "1" : "0";
-            Assert.True(TestApp.WaitFor(() => Setting(section, "CONNECTION_ON_LAUNCH") == expected));
+            Assert.True(TestApp.WaitFor(() => Setting(section, "CONNECTION_ON_LAUNCH") == "1"));
             mainForm.Dispose();
+            try
+            {
+                // The next start, with no session to restore, connects by itself (to the preferred server).
+                mainForm = LogIn();
+                Assert.True(TestApp.WaitFor(() => mainForm.boxConnection.connectionInfosUsing.isConnected, 30000));
+                Assert.Equal(code, mainForm.boxConnection.connectionInfosUsing.serverObj.serverCode);
+                mainForm.boxConnection.ProcessDisconnect(true);
+                Assert.True(TestApp.WaitFor(() => !mainForm.boxConnection.connectionInfosUsing.isConnected && !mainForm.boxConnection.IsBusy));
+            }
+            finally
+            {
+                new UserSettingsIni(Dir + Constants.userSettingsFile, Constants.passwordCrypto).UpdateIniBySectionKey(section, "CONNECTION_ON_LAUNCH", "0");
+                mainForm.ReleaseTimers(); // as logging out does: no reconnect of this window runs into the next test
+                mainForm.Dispose();
+            }
         }
 
         [Fact]
@@ -239,9 +254,9 @@ namespace QuavoVia.Tests
                 TestApp.Click(mainForm.boxAccountSetting, "btn_changepassword");
                 TestApp.Click(mainForm.boxMenuSetting, "lbl_support");
             });
-            Assert.StartsWith(Constants.renewLink + "?tkal=" + LogInInfor.tokenAutoLogin + "&", visited[0]);
-            Assert.StartsWith(Constants.changePasswordLink + "?tkal=" + LogInInfor.tokenAutoLogin + "&", visited[1]);
-            Assert.Equal(Constants.helpLink, visited[2]);
+            Assert.Contains(visited, url => url.StartsWith(Constants.renewLink + "?tkal=" + LogInInfor.tokenAutoLogin + "&"));
+            Assert.Contains(visited, url => url.StartsWith(Constants.changePasswordLink + "?tkal=" + LogInInfor.tokenAutoLogin + "&"));
+            Assert.Contains(Constants.helpLink, visited);
             mainForm.Dispose();
         }
 

@@ -99,6 +99,14 @@ namespace QuavoVia.Tests
             LogIn(mainForm, "bob@example.com", "bob-pass");
             Assert.True(TestApp.WaitFor(() => mainForm.boxLogin2FA.Visible));
             Assert.False(mainForm.boxLogin.Visible);
+
+            // Back to the login screen and in again: the second visit counts down one second a second, as the first.
+            TestApp.Click(mainForm.boxLogin2FA, "lbl_change");
+            Assert.True(TestApp.WaitFor(() => mainForm.boxLogin.Visible));
+            LogIn(mainForm, "bob@example.com", "bob-pass");
+            Assert.True(TestApp.WaitFor(() => mainForm.boxLogin2FA.Visible));
+            TestApp.WaitFor(() => false, 3000);
+            Assert.InRange((int)typeof(QuavoVia.UserControls.BoxLogin2FA).GetField("countDown", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mainForm.boxLogin2FA), Constants.countDownResend2FaCode - 4, Constants.countDownResend2FaCode - 1);
             string first = LastCode();
 
             Type(mainForm.boxLogin2FA, "txb_2facode", first == "000000" ? "111111" : "000000");

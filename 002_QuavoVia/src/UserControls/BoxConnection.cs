@@ -1785,6 +1785,10 @@ namespace QuavoVia.UserControls
                 {
                     Utils.writeLog(logger, 1, "Restore: no previous connection-status...");
                     ResetStatusesRestore();
+                    if (LogInInfor.userSetting != null && LogInInfor.userSetting.ConnectionOnLaunch == 1 && !connectionInfosUsing.isConnected && !IsBusy)
+                    {
+                        mainForm.ProcessConnectionOnLaunch();
+                    }
                     return;
                 }
                 IsPrevent = true;

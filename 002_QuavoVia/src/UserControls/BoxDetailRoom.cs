@@ -836,7 +836,7 @@ namespace QuavoVia.UserControls
                 this.btn_delete.Enabled = false;
                 this.btn_delete.Enabled = false;
 
-                RoomEntity roomObjClone = roomObj;
+                RoomEntity roomObjClone = Newtonsoft.Json.JsonConvert.DeserializeObject<RoomEntity>(Newtonsoft.Json.JsonConvert.SerializeObject(roomObj));
                 roomObjClone.serverCode = _selectedServer.serverCode;
                 roomObjClone.regionName = _selectedServer.regionName;
                 roomObjClone.ipAddressServer = _selectedServer.ipAddressServer;

@@ -151,6 +151,7 @@ namespace QuavoVia.UserControls
         {
             btn_resend_2facode.Enabled = false;
             _timer.Interval = 1000; //each second
+            _timer.Tick -= new EventHandler(_timer_Tick);
             _timer.Tick += new EventHandler(_timer_Tick);
             _timer.Start();
         }

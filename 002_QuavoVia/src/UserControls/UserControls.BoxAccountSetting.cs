@@ -130,13 +130,12 @@ namespace QuavoVia.UserControls
         }
 
         /// <summary>
-        /// The e-mail and plan name are set at once. While data is still being fetched, the created
-        /// and valid lines show the placeholder text instead.
+        /// The e-mail is set at once; the plan name comes with the data after login (LoadDatasAfterDone). While
+        /// data is still being fetched, the created and valid lines show the placeholder text instead.
         /// </summary>
         public void LoadDatasPreDone()
         {
             SetLblText(lbl_email, LogInInfor.userLogin.userEmail);
-            UpdatePlanName();
             if (mainForm.IsGettingDataAfterLoggedIn)
             {
                 SetLblText(lbl_account_info, Utils.lg("dialg_confirm_return_internet_title"));
