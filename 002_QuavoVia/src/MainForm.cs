@@ -1601,8 +1601,16 @@ namespace QuavoVia
             await TaskProcessExitApp(requireDisconnect).ConfigureAwait(false);
         }
 
+        /// <summary>
+        /// Connects when "connect on launch" is set and nothing is connected or connecting; called once the restore of
+        /// the previous session has found nothing to restore, or has failed.
+        /// </summary>
         public void ProcessConnectionOnLaunch()
         {
+            if (LogInInfor.userSetting == null || LogInInfor.userSetting.ConnectionOnLaunch != 1 || boxConnection.connectionInfosUsing.isConnected || boxConnection.IsBusy)
+            {
+                return;
+            }
             try
             {
                 ServerEntity _connObj = null;
@@ -4198,10 +4206,7 @@ namespace QuavoVia
                     boxConfirmUser.MaybeCloseAuto = false;
                     boxConfirmUser.ShowPopup(Utils.lg("msg_confirm_user"), Utils.lg(""), 1, Utils.lg("msg_conn_failed"));
 
-                    if (LogInInfor.userSetting != null && LogInInfor.userSetting.ConnectionOnLaunch == 1 && !boxConnection.connectionInfosUsing.isConnected && !boxConnection.IsBusy)
-                    {
-                        ProcessConnectionOnLaunch();
-                    }
+                    ProcessConnectionOnLaunch();
                     ReleaseRestoreThread();
                     return;
                 }

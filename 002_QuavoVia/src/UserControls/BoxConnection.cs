@@ -1785,10 +1785,7 @@ namespace QuavoVia.UserControls
                 {
                     Utils.writeLog(logger, 1, "Restore: no previous connection-status...");
                     ResetStatusesRestore();
-                    if (LogInInfor.userSetting != null && LogInInfor.userSetting.ConnectionOnLaunch == 1 && !connectionInfosUsing.isConnected && !IsBusy)
-                    {
-                        mainForm.ProcessConnectionOnLaunch();
-                    }
+                    mainForm.ProcessConnectionOnLaunch();
                     return;
                 }
                 IsPrevent = true;
