@@ -57,7 +57,7 @@ namespace QuavoVia.UserControls
             this.lbl_sent_email.ForeColor = System.Drawing.Color.FromArgb(196, 196, 206);
             this.lbl_sent_email.Location = new System.Drawing.Point(21, 127);
             this.lbl_sent_email.Name = "lbl_sent_email";
-            this.lbl_sent_email.Size = new System.Drawing.Size(238, 12);
+            this.lbl_sent_email.Size = new System.Drawing.Size(238, 14);
             this.lbl_sent_email.TabIndex = 2;
             this.lbl_sent_email.Text = "A 2FA code has been sent to";
             // 
@@ -173,7 +173,7 @@ namespace QuavoVia.UserControls
             this.lbl_email.ForeColor = System.Drawing.Color.FromArgb(196, 196, 206);
             this.lbl_email.Location = new System.Drawing.Point(21, 143);
             this.lbl_email.Name = "lbl_email";
-            this.lbl_email.Size = new System.Drawing.Size(171, 12);
+            this.lbl_email.Size = new System.Drawing.Size(171, 14);
             this.lbl_email.TabIndex = 2;
             this.lbl_email.Text = "someone@mail.example";
             // 
@@ -185,7 +185,7 @@ namespace QuavoVia.UserControls
             this.lbl_change.ForeColor = System.Drawing.Color.FromArgb(76, 173, 255);
             this.lbl_change.Location = new System.Drawing.Point(183, 143);
             this.lbl_change.Name = "lbl_change";
-            this.lbl_change.Size = new System.Drawing.Size(73, 12);
+            this.lbl_change.Size = new System.Drawing.Size(73, 14);
             this.lbl_change.TabIndex = 2;
             this.lbl_change.Text = "Thay đổi";
             this.lbl_change.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -198,7 +198,7 @@ namespace QuavoVia.UserControls
             this.lbl_title_code.ForeColor = System.Drawing.Color.FromArgb(196, 196, 206);
             this.lbl_title_code.Location = new System.Drawing.Point(21, 208);
             this.lbl_title_code.Name = "lbl_title_code";
-            this.lbl_title_code.Size = new System.Drawing.Size(171, 12);
+            this.lbl_title_code.Size = new System.Drawing.Size(171, 14);
             this.lbl_title_code.TabIndex = 2;
             this.lbl_title_code.Text = "Enter secret code";
             // 
