@@ -1711,6 +1711,7 @@ namespace QuavoVia
             boxLeftDashboard.Initializing();
 
             boxAccountSetting.LoadDatasAfterDone();
+            Invoke(new MethodInvoker(boxConnectionSetting.LoadDatas));
         }
 
         private async void GetDataAfterLoggedIn(Boolean _requreProcessAfterFailed)

@@ -209,7 +209,7 @@ namespace QuavoVia.Tests
             mainForm.boxConnectionSetting.GetType().GetMethod("txb_server__ClickRightImage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mainForm.boxConnectionSetting, new object[] { null, EventArgs.Empty });
             Assert.True(TestApp.WaitFor(() => mainForm.boxSelectServer.Visible && ((DataGridView)Find(mainForm.boxSelectServer, "grv_servers")).Rows.Count > 0));
             DataGridView grid = (DataGridView)Find(mainForm.boxSelectServer, "grv_servers");
-            string code = grid.Rows[0].Cells[1].Value.ToString();
+            string code = grid.Rows[0].Cells[1].Value.ToString(), shown = grid.Rows[0].Cells[0].Value + " (" + code + ")";
             mainForm.boxSelectServer.GetType().GetMethod("grv_servers_CellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mainForm.boxSelectServer, new object[] { grid, new DataGridViewCellEventArgs(0, 0) });
             Assert.Equal(code, LogInInfor.userSetting.ServerCode);
             Assert.True(TestApp.WaitFor(() => Setting(section, "SERVER_CODE") == code));
@@ -221,8 +221,12 @@ namespace QuavoVia.Tests
             mainForm.Dispose();
             try
             {
-                // The next start, with no session to restore, connects by itself (to the preferred server).
+                // The next start, with no session to restore and no servers until the data after login, shows the
+                // preferred server with its clear icon and connects by itself to it.
+                Utils.ReleaseLogInInfors();
                 mainForm = LogIn();
+                CustomTextBox server = (CustomTextBox)Find(mainForm.boxConnectionSetting, "txb_server");
+                Assert.True(TestApp.WaitFor(() => server.Texts == shown && server.UseAppendRightImage));
                 Assert.True(TestApp.WaitFor(() => mainForm.boxConnection.connectionInfosUsing.isConnected, 30000));
                 Assert.Equal(code, mainForm.boxConnection.connectionInfosUsing.serverObj.serverCode);
                 mainForm.boxConnection.ProcessDisconnect(true);
