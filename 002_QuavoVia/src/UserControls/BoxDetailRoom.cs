@@ -60,6 +60,9 @@ namespace QuavoVia.UserControls
             {
                 this.BringToFront();
                 this.Show();
+                // Each opening starts at the top, with the scroll bar laid out again.
+                this.AutoScrollPosition = new Point(0, 0);
+                this.PerformLayout();
             }
             else
             {
