@@ -1711,7 +1711,7 @@ namespace QuavoVia
             boxLeftDashboard.Initializing();
 
             boxAccountSetting.LoadDatasAfterDone();
-            Invoke(new MethodInvoker(boxConnectionSetting.LoadDatas));
+            Invoke(new MethodInvoker(boxConnectionSetting.LoadDataServers)); // its server is looked up in the list loaded just now
         }
 
         private async void GetDataAfterLoggedIn(Boolean _requreProcessAfterFailed)

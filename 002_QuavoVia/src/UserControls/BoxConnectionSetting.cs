@@ -100,7 +100,7 @@ namespace QuavoVia.UserControls
             LoadDataServers();
             isLoading = false;
         }
-        private void LoadDataServers()
+        public void LoadDataServers()
         {
             try
             {
