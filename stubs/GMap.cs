@@ -234,9 +234,10 @@ namespace GMap.NET.WindowsForms
 
             if (MarkersEnabled)
             {
-                foreach (GMapOverlay overlay in Overlays)
+                // (copies: the program adds and clears markers from its worker threads while the map paints)
+                foreach (GMapOverlay overlay in Overlays.ToArray())
                 {
-                    foreach (GMapMarker marker in overlay.Markers)
+                    foreach (GMapMarker marker in overlay.Markers.ToArray())
                     {
                         if (marker == null) continue;
                         Rectangle bounds = MarkerBounds(marker);

@@ -227,10 +227,11 @@ namespace QuavoVia.Tests
                 mainForm = LogIn();
                 CustomTextBox server = (CustomTextBox)Find(mainForm.boxConnectionSetting, "txb_server");
                 Assert.True(TestApp.WaitFor(() => server.Texts == shown && server.UseAppendRightImage));
-                Assert.True(TestApp.WaitFor(() => mainForm.boxConnection.connectionInfosUsing.isConnected, 30000));
+                // (each step waits until the server has been told, or a late post leaves this device online in the next test)
+                Assert.True(TestApp.WaitFor(() => mainForm.boxConnection.connectionInfosUsing.isConnected && TestApp.Store.LiveClients.Any(c => c.Online), 30000));
                 Assert.Equal(code, mainForm.boxConnection.connectionInfosUsing.serverObj.serverCode);
                 mainForm.boxConnection.ProcessDisconnect(true);
-                Assert.True(TestApp.WaitFor(() => !mainForm.boxConnection.connectionInfosUsing.isConnected && !mainForm.boxConnection.IsBusy));
+                Assert.True(TestApp.WaitFor(() => !mainForm.boxConnection.connectionInfosUsing.isConnected && !mainForm.boxConnection.IsBusy && !TestApp.Store.LiveClients.Any(c => c.Online)));
             }
             finally
             {
