@@ -174,7 +174,8 @@ namespace QuavoVia.Components
 				{
 					if (keyPlaceHolder != "")
 					{
-						txb_control.Text = Libraries.Utils.lg(keyPlaceHolder);
+						placeholderText = Libraries.Utils.lg(keyPlaceHolder);
+						txb_control.Text = placeholderText;
 					}
 				}
 			}
@@ -677,7 +678,7 @@ namespace QuavoVia.Components
 			// Whitespace-only input is replaced by the placeholder on leaving.
 			if (string.IsNullOrWhiteSpace(txb_control.Text))
 			{
-				txb_control.Text = placeholderText;
+				Texts = placeholderText;
 			}
 
 			Invalidate();
@@ -689,7 +690,7 @@ namespace QuavoVia.Components
 
 			if (string.IsNullOrWhiteSpace(txb_control.Text))
 			{
-				txb_control.Text = placeholderText;
+				Texts = placeholderText;
 			}
 
 			Invalidate();
