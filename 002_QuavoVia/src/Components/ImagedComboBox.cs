@@ -106,6 +106,7 @@ namespace QuavoVia.Components
 
                     e.Graphics.DrawString(Items[e.Index].Display, myFont, myBrush,
                         new RectangleF(e.Bounds.X + ItemHeight + 2, e.Bounds.Y, DropDownWidth, ItemHeight));
+                    myFont.Dispose();
                 }
 
                 e.DrawFocusRectangle();
