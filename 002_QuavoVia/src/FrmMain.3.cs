@@ -564,13 +564,24 @@ namespace QuavoVia
                     {
                         SettingStatusLabelConn(Utils.lg("note_confirm_return_internet_content"), "note_confirm_return_internet_content", 1);
                     }
-                    // The panel Hide and Show calls below run straight on the timer thread without
-                    // Invoke.
-                    panelLeftSett.Hide();
-                    panelSettGeneral.Hide();
-                    ShowLblBack(false);
-                    pn_left_dashboard.Show();
-                    pn_body_board.Show();
+                    // The panel Hide and Show calls below are marshalled to the UI thread when
+                    // needed.
+                    MethodInvoker showDashboardPanels = () =>
+                    {
+                        panelLeftSett.Hide();
+                        panelSettGeneral.Hide();
+                        ShowLblBack(false);
+                        pn_left_dashboard.Show();
+                        pn_body_board.Show();
+                    };
+                    if (this.InvokeRequired)
+                    {
+                        this.Invoke(showDashboardPanels);
+                    }
+                    else
+                    {
+                        showDashboardPanels();
+                    }
 
                     CompleteLoggedinDatas();
                     // The timer is stopped and disposed after one successful completion; AutoReset
