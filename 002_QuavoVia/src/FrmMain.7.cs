@@ -210,7 +210,17 @@ namespace QuavoVia
                         {
                             LogInInfor.netAdapter.DisableAllAdapters();
                             LogInInfor.statusAdapters = false;
-                            txb_show_ip.Visible = false;
+                            if ((this.InvokeRequired) & isCheckInvoke)
+                            {
+                                this.Invoke(new MethodInvoker(delegate ()
+                                {
+                                    txb_show_ip.Visible = false;
+                                }));
+                            }
+                            else
+                            {
+                                txb_show_ip.Visible = false;
+                            }
                         }
                     }
                     // The real IP is shown only while adapters are still enabled, so it is skipped
