@@ -45,7 +45,7 @@ namespace QuavoVia
                     {
                         // LParam packs the screen point as the low word X and the high word Y,
                         // which Point(int) splits back apart.
-                        Point screenPoint = new Point(m.LParam.ToInt32());
+                        Point screenPoint = new Point(unchecked((int)m.LParam.ToInt64()));
                         Point clientPoint = this.PointToClient(screenPoint);
                         // The bands are measured against Size, the outer size, so they line up
                         // with the client edges only while the form has no border. With a handle
