@@ -727,7 +727,7 @@ namespace QuavoVia
             // The connection status timer is only created when ShowVpnNotification is 1. Otherwise
             // threadGetStatusConnection stays null, and users of this public field must allow for
             // that.
-            if (LogInInfor.userSetting.ShowVpnNotification == 1)
+            if (LogInInfor.userSetting != null && LogInInfor.userSetting.ShowVpnNotification == 1)
             {
                 threadGetStatusConnection = new System.Timers.Timer(Constants.timeIntervalForGetStatus);
                 // Tell the timer what to do when it elapses
@@ -754,7 +754,7 @@ namespace QuavoVia
                 threadCheckUpdatedApp.Start();
             }
 
-            // userSetting is checked for null here but not at the ShowVpnNotification test above.
+            // userSetting is checked for null here, as at the ShowVpnNotification test above.
             if (LogInInfor.userSetting != null && LogInInfor.userSetting.AutoRefreshListLans == 1)
             {
                 TurnOnThreadRefreshRooms();
