@@ -162,13 +162,16 @@ namespace QuavoVia.Libraries
                     return;
                 }
 
-                // Openvpn arguments are not set here, so it runs with whatever Arguments startInfo
-                // already holds.
+                // Each type gets arguments naming the written config.
                 if (MyConnectionType == Constants.connectionTypes["wireguard"])
                 {
                     startInfo.Arguments = "-f \"" + MyConnectionInfos.configFileNameFullPath +
                         "\" -d " + MyConnectionInfos.adapterNameUsed +
                         " -e " + MyConnectionInfos.adapterDescription;
+                }
+                else if (MyConnectionType == Constants.connectionTypes["openvpn"])
+                {
+                    startInfo.Arguments = "--config \"" + MyConnectionInfos.configFileNameFullPath + "\"";
                 }
 
                 // Reset before starting so a result from an earlier run is not read as this one.
