@@ -346,8 +346,8 @@ namespace QuavoVia.Libraries
         }
 
         /// <summary>
-        /// The stream is closed after decoding. GDI+ may need the stream for the bitmap's lifetime,
-        /// and the returned bitmap is used after that.
+        /// The stream is closed after decoding. The returned bitmap is a copy, so it does not
+        /// depend on the stream.
         /// </summary>
         public static Bitmap Base64StringToBitmap(string base64String)
         {
@@ -357,7 +357,10 @@ namespace QuavoVia.Libraries
                 byte[] byteBuffer = Convert.FromBase64String(base64String);
                 MemoryStream memoryStream = new MemoryStream(byteBuffer);
                 memoryStream.Position = 0;
-                bmpReturn = (Bitmap)Bitmap.FromStream(memoryStream);
+                using (Image decodedImage = Image.FromStream(memoryStream))
+                {
+                    bmpReturn = new Bitmap(decodedImage);
+                }
                 memoryStream.Close();
                 memoryStream = null;
                 byteBuffer = null;
@@ -395,9 +398,11 @@ namespace QuavoVia.Libraries
                 // A host with no Windows system folder (Mono on Linux) has no VC runtime to install.
                 if (systemX86Folder == string.Empty) return true;
                 string destination_tapPath = systemX86Folder + "\\" + Constants.vcRuntimeFile;
+                string sourcePath32 = currentRealPath + Path.DirectorySeparatorChar
+                    + Constants.relativeVCRuntimeFile32Bit + Path.DirectorySeparatorChar + Constants.vcRuntimeFile;
                 if (!File.Exists(destination_tapPath))
                 {
-                    bool flag = CopyFileLocal(sourcePath, destination_tapPath);
+                    bool flag = CopyFileLocal(sourcePath32, destination_tapPath);
                     if (!flag)
                     {
                         return false;
