@@ -151,6 +151,15 @@ namespace QuavoVia.UserControls
             {
                 typeError = value;
 
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(new MethodInvoker(delegate
+                    {
+                        this.TypeError = value;
+                    }));
+                    return;
+                }
+
                 if (value == (int)NormalVariables.ERROR_POPUP_TYPE.ERROR)
                 {
                     this.pic_alert.Image = Properties.Resources.error_popup;
