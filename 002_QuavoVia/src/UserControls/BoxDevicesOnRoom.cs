@@ -446,7 +446,7 @@ namespace QuavoVia.UserControls
                         // offline even if the server's isOnline is 1.
                         int ___IsOnline = eachDeviceObj.isOnline;
                         string computerNetwork = string.Empty;
-                        if (!eachDeviceObj.clientIdOnline.Equals(eachDeviceObj.clientIdInLan))
+                        if (!string.Equals(eachDeviceObj.clientIdOnline, eachDeviceObj.clientIdInLan))
                         {
                             ___IsOnline = 0;
                         }
