@@ -500,7 +500,7 @@ namespace QuavoVia.UserControls
                 {
                     // After a successful fetch, the new-request indicator is updated, and the grid
                     // is rebuilt only if this panel is visible.
-                    bool _result = await GetRequests().ConfigureAwait(false);
+                    bool _result = await GetRequests().ConfigureAwait(true);
                     if (_result)
                     {
                         // Hiển thị số lượng yêu cầu chưa xử lý
