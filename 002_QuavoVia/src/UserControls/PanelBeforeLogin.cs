@@ -132,6 +132,7 @@ namespace QuavoVia.UserControls
             // The returned task completes only through SetResult below, after the worker has
             // finished, so awaiting it waits for all adapter switching and progress updates.
             var _taskKillSw = new TaskCompletionSource<bool>();
+            bool isChecked = this.ckb_temp_turnoff_killw.Checked;
 
             // The adapter work runs on a pool thread so the calls that switch adapters do not
             // block the UI while they run.
@@ -141,13 +142,13 @@ namespace QuavoVia.UserControls
                 {
                     // The checkbox stays disabled until the run finishes, so it cannot be toggled
                     // again while adapters are still being switched.
-                    this.ckb_temp_turnoff_killw.Enabled = false;
+                    this.RunOnUi(() => this.ckb_temp_turnoff_killw.Enabled = false);
 
                     //// If checked kill switch => turned off on all adapters
-                    if (!this.ckb_temp_turnoff_killw.Checked)
+                    if (!isChecked)
                     {
                         //// Enable button continue
-                        this.btn_goto_login.Enabled = true;
+                        this.RunOnUi(() => this.btn_goto_login.Enabled = true);
 
                         //// Set status adapters = false
                         LogInInfor.statusAdapters = false;
@@ -159,7 +160,7 @@ namespace QuavoVia.UserControls
                             // The progress budget is 2% at start, 2% for writing the ini file and
                             // the remaining 96% spread across adapters.
                             int percentage = 2, percentWriteToIni = 2;
-                            this.lbl_process_killsw.Text = percentage + " %";
+                            this.RunOnUi(() => this.lbl_process_killsw.Text = percentage + " %");
 
                             List<AdapterEntity> listAdapters = new List<AdapterEntity>();
 
@@ -208,7 +209,7 @@ namespace QuavoVia.UserControls
                                 if (count <= maxCount)
                                 {
                                     percentage += stepPercent;
-                                    this.lbl_process_killsw.Text = percentage + " %";
+                                    this.RunOnUi(() => this.lbl_process_killsw.Text = percentage + " %");
                                 }
                             }
 
@@ -220,7 +221,7 @@ namespace QuavoVia.UserControls
                                 if (finishPercent <= 2)
                                 {
                                     percentage += finishPercent;
-                                    this.lbl_process_killsw.Text = percentage + " %";
+                                    this.RunOnUi(() => this.lbl_process_killsw.Text = percentage + " %");
                                     await Task.Delay(100).ConfigureAwait(false);
                                 }
                                 else
@@ -229,11 +230,11 @@ namespace QuavoVia.UserControls
                                     {
                                         percentage += 2;
                                         finishPercent -= 2;
-                                        this.lbl_process_killsw.Text = percentage + " %";
+                                        this.RunOnUi(() => this.lbl_process_killsw.Text = percentage + " %");
                                     }
 
                                     percentage += finishPercent;
-                                    this.lbl_process_killsw.Text = percentage + " %";
+                                    this.RunOnUi(() => this.lbl_process_killsw.Text = percentage + " %");
                                 }
                             }
 
@@ -255,12 +256,12 @@ namespace QuavoVia.UserControls
                             // branch reads back to re-enable adapters.
                             LogInInfor.adaptersIni.UpdateAllContentIni(listAdapters);
                             percentage += percentWriteToIni;
-                            this.lbl_process_killsw.Text = percentage + " %";
+                            this.RunOnUi(() => this.lbl_process_killsw.Text = percentage + " %");
 
                             // The short pause lets the final value be seen before the label is
                             // cleared.
                             await Task.Delay(100).ConfigureAwait(false);
-                            this.lbl_process_killsw.Text = string.Empty;
+                            this.RunOnUi(() => this.lbl_process_killsw.Text = string.Empty);
                         }
                     }
                     else
@@ -284,7 +285,7 @@ namespace QuavoVia.UserControls
                             // adapters. With 4 adapters each step is 23 and the remainder is 1: 2,
                             // 25, 48, 71, 94, 95, 100.
                             int percentage = 2, percentCheckInternet = 5;
-                            this.lbl_process_killsw.Text = percentage + " %";
+                            this.RunOnUi(() => this.lbl_process_killsw.Text = percentage + " %");
 
                             //// Enable each adapter
                             int percentInRest = 100 - percentage - percentCheckInternet;
@@ -310,7 +311,7 @@ namespace QuavoVia.UserControls
                                 if (count <= maxCount)
                                 {
                                     percentage += stepPercent;
-                                    this.lbl_process_killsw.Text = percentage + " %";
+                                    this.RunOnUi(() => this.lbl_process_killsw.Text = percentage + " %");
                                 }
 
                                 count++;
@@ -321,7 +322,7 @@ namespace QuavoVia.UserControls
                                 if (finishPercent <= 2)
                                 {
                                     percentage += finishPercent;
-                                    this.lbl_process_killsw.Text = percentage + " %";
+                                    this.RunOnUi(() => this.lbl_process_killsw.Text = percentage + " %");
                                 }
                                 else
                                 {
@@ -329,41 +330,61 @@ namespace QuavoVia.UserControls
                                     {
                                         percentage += 2;
                                         finishPercent -= 2;
-                                        this.lbl_process_killsw.Text = percentage + " %";
+                                        this.RunOnUi(() => this.lbl_process_killsw.Text = percentage + " %");
                                     }
 
                                     percentage += finishPercent;
-                                    this.lbl_process_killsw.Text = percentage + " %";
+                                    this.RunOnUi(() => this.lbl_process_killsw.Text = percentage + " %");
                                 }
                             }
 
                             percentage += percentCheckInternet;
-                            this.lbl_process_killsw.Text = percentage + " %";
+                            this.RunOnUi(() => this.lbl_process_killsw.Text = percentage + " %");
 
-                            this.lbl_process_killsw.Text = string.Empty;
+                            this.RunOnUi(() => this.lbl_process_killsw.Text = string.Empty);
                         }
 
                         //// Set status adapters = true
                         LogInInfor.statusAdapters = true;
 
                         //// Enable button continue
-                        this.btn_goto_login.Enabled = true;
+                        this.RunOnUi(() => this.btn_goto_login.Enabled = true);
                     }
 
                     /* UNDER 1 SECOND IS OK! */
                     await Task.Delay(100).ConfigureAwait(false);
-                    this.ckb_temp_turnoff_killw.Enabled = true;
+                    this.RunOnUi(() => this.ckb_temp_turnoff_killw.Enabled = true);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    logger.Error(ex, "Switching adapters failed");
+                    _taskKillSw.SetResult(false);
+                    this.RunOnUi(() => this.ckb_temp_turnoff_killw.Enabled = true);
+                    return;
                 }
 
-                // Outside the try block, so the returned task completes with true even when the
-                // work threw and the exception was caught.
+                // Reached only when the work completed without an exception, so the returned
+                // task completes with true.
                 _taskKillSw.SetResult(true);
             }).ConfigureAwait(false);
 
             return _taskKillSw.Task;
+        }
+
+        /// <summary>
+        /// Runs the action on the UI thread.
+        /// </summary>
+        /// <param name="action">The action.</param>
+        private void RunOnUi(Action action)
+        {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(action);
+            }
+            else
+            {
+                action();
+            }
         }
 
         /// <summary>
