@@ -429,7 +429,7 @@ namespace QuavoVia.UserControls
                 // the combo selection. The value "none" is skipped at either level, so a saved
                 // "none" with no combo selection still sends "wg-udp".
                 roomObj.vpnProtocol = "wg-udp";
-                if (LogInInfor.userSetting.VpnProtocol != null && LogInInfor.userSetting.VpnProtocol != "none")
+                if (LogInInfor.userSetting != null && LogInInfor.userSetting.VpnProtocol != null && LogInInfor.userSetting.VpnProtocol != "none")
                 {
                     roomObj.vpnProtocol = LogInInfor.userSetting.VpnProtocol;
                 }
@@ -486,6 +486,8 @@ namespace QuavoVia.UserControls
             catch (Exception ex)
             {
                 Utils.writeLog(logger, 0, "Error while start creating room, with: " + ex.Message);
+                this.ChangeUxLabel(this.lbl_msg_system, Utils.lg("msg_server_busy"), Color.Red, true);
+                this.mainParent.Enabled = true;
             }
         }
 
@@ -557,6 +559,8 @@ namespace QuavoVia.UserControls
             catch (Exception ex)
             {
                 Utils.writeLog(logger, 0, "Error while start creating room, with: " + ex.Message);
+                this.ChangeUxLabel(this.lbl_msg_system, Utils.lg("msg_server_busy"), Color.Red, true);
+                this.mainParent.Enabled = true;
             }
         }
 
