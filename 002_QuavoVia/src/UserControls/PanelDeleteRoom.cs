@@ -161,8 +161,10 @@ namespace QuavoVia.UserControls
                 mainParent.panelLeftSett.ShowAllComponent();
             }
 
-            catch( Exception )
+            catch( Exception ex )
             {
+                logger.Error( ex, "Delete room request failed" );
+                ChangeUxLabel( lbl_alert_delete_room, Libraries.Utils.lg( "server_error_msg" ), Color.Red, true );
             }
         }
     }
