@@ -407,8 +407,11 @@ namespace QuavoVia.UserControls
                 this.mainParent.panelLeftSett.SetWhatIsActive("Room-detail");
                 this.mainParent.panelLeftSett.ShowAllComponent();
             }
-            catch (Exception)
+            catch (Exception error)
             {
+                Utils.writeLog(logger, 0, "Error while join room with: " + error.Message);
+                this.ChangeUxLabel(this.lbl_msg_system, Utils.lg("server_error_msg"), Color.Red, true);
+                this.btn_join.Enabled = true;
             }
         }
 
