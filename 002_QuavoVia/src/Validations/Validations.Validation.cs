@@ -44,7 +44,7 @@ namespace QuavoVia.Validations
                 // recorded for it.
                 if (with2FACode)
                 {
-                    if (userObj.code2fa == "")
+                    if (userObj.code2fa == null || userObj.code2fa == "")
                     {
                         validation.user2FAError = Utils.lg("pn_login_msg_2fa_required");
                         validation.isValid = false;
