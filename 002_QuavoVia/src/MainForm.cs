@@ -2861,7 +2861,7 @@ namespace QuavoVia
             try
             {
                 StartGetNotificationThread();
-                if (LogInInfor.userSetting.ShowVpnNotification == 1)
+                if (LogInInfor.userSetting != null && LogInInfor.userSetting.ShowVpnNotification == 1)
                 {
                     StartCheckChangedConnectionThread();
                 }
