@@ -412,7 +412,7 @@ namespace QuavoVia.UserControls
 
                 ComboBoxItem selectedProtocol = cbo_protocol.SelectedItem;
                 roomObj.vpnProtocol = Constants.supportProtocols["wg-udp"];
-                if (LogInInfor.userSetting.VpnProtocol != null && LogInInfor.userSetting.VpnProtocol.ToLower() != "none")
+                if (LogInInfor.userSetting != null && LogInInfor.userSetting.VpnProtocol != null && LogInInfor.userSetting.VpnProtocol.ToLower() != "none")
                 {
                     roomObj.vpnProtocol = LogInInfor.userSetting.VpnProtocol;
                 }
