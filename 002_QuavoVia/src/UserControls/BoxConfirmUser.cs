@@ -158,6 +158,15 @@ namespace QuavoVia.UserControls
 			{
 				typeError = value;
 
+				if (this.InvokeRequired)
+				{
+					this.Invoke(new MethodInvoker(delegate
+					{
+						this.TypeError = value;
+					}));
+					return;
+				}
+
 				if (value == 0)
 				{
 					pic_alert.Image = Properties.Resources.error_popup;
