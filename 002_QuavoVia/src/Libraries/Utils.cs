@@ -1637,7 +1637,10 @@ namespace QuavoVia.Libraries
                 using (MemoryStream imageBytes = new MemoryStream(ByteImage))
                 {
                     //set image
-                    QrCode = Image.FromStream(imageBytes);
+                    using (Image decodedImage = Image.FromStream(imageBytes))
+                    {
+                        QrCode = new Bitmap(decodedImage);
+                    }
                 }
                 return QrCode;
             }
