@@ -231,7 +231,7 @@ namespace QuavoVia.UserControls
                 {
                     // Blocks further toggles while adapters change. It is re-enabled after a short
                     // delay at the end.
-                    ckb_internet_kill_switch.Enabled = false;
+                    Invoke(new MethodInvoker(() => ckb_internet_kill_switch.Enabled = false));
                     // The setting is persisted before any adapter is touched.
                     LogInInfor.userSettingIni.UpdateBySectionKey("CONNECTION", "INTERNET_KILL", LogInInfor.userSetting.InternetKill.ToString());
                     if (LogInInfor.userSetting.InternetKill == 1)
@@ -248,7 +248,7 @@ namespace QuavoVia.UserControls
                                 int percentage = 0;
                                 int percentWriteToIni = 2;
                                 percentage += percentWriteToIni;
-                                lbl_process_killsw.Text = percentage.ToString() + " %";
+                                Invoke(new MethodInvoker(() => lbl_process_killsw.Text = percentage.ToString() + " %"));
 
                                 List<AdapterEntity> listAdapters = new List<AdapterEntity>();
                                 // 2% for start-up and 2% for the INI write leave 96% for the
@@ -284,7 +284,7 @@ namespace QuavoVia.UserControls
                                     if (count <= maxCount)
                                     {
                                         percentage += stepPercent;
-                                        lbl_process_killsw.Text = percentage.ToString() + " %";
+                                        Invoke(new MethodInvoker(() => lbl_process_killsw.Text = percentage.ToString() + " %"));
                                     }
                                 }
                                 // The remainder is added in steps of 2 and then whatever is left.
@@ -294,7 +294,7 @@ namespace QuavoVia.UserControls
                                     if (finishPercent <= 2)
                                     {
                                         percentage += finishPercent;
-                                        lbl_process_killsw.Text = percentage.ToString() + " %";
+                                        Invoke(new MethodInvoker(() => lbl_process_killsw.Text = percentage.ToString() + " %"));
                                     }
                                     else
                                     {
@@ -302,10 +302,10 @@ namespace QuavoVia.UserControls
                                         {
                                             percentage += 2;
                                             finishPercent -= 2;
-                                            lbl_process_killsw.Text = percentage.ToString() + " %";
+                                            Invoke(new MethodInvoker(() => lbl_process_killsw.Text = percentage.ToString() + " %"));
                                         }
                                         percentage += finishPercent;
-                                        lbl_process_killsw.Text = percentage.ToString() + " %";
+                                        Invoke(new MethodInvoker(() => lbl_process_killsw.Text = percentage.ToString() + " %"));
                                     }
                                 }
 
@@ -318,9 +318,9 @@ namespace QuavoVia.UserControls
                                 LogInInfor.adaptersIni.UpdateAllContentIni(listAdapters);
 
                                 percentage += percentWriteToIni;
-                                lbl_process_killsw.Text = percentage.ToString() + " %";
+                                Invoke(new MethodInvoker(() => lbl_process_killsw.Text = percentage.ToString() + " %"));
                                 // The final value is shown and then cleared once the job ends.
-                                lbl_process_killsw.Text = string.Empty;
+                                Invoke(new MethodInvoker(() => lbl_process_killsw.Text = string.Empty));
                             }
                         }
                     }
@@ -341,7 +341,7 @@ namespace QuavoVia.UserControls
                                 int percentage = 0;
                                 int percentShowIP = 5;
                                 percentage += 4;
-                                lbl_process_killsw.Text = percentage.ToString() + " %";
+                                Invoke(new MethodInvoker(() => lbl_process_killsw.Text = percentage.ToString() + " %"));
                                 // 4% for start-up and 5% for the real-IP step leave 91%. With four
                                 // adapters the step is 22 and the remainder is 3, so the total is
                                 // 4 + 88 + 3 + 5 = 100.
@@ -361,7 +361,7 @@ namespace QuavoVia.UserControls
                                     if (count <= maxCount)
                                     {
                                         percentage += stepPercent;
-                                        lbl_process_killsw.Text = percentage.ToString() + " %";
+                                        Invoke(new MethodInvoker(() => lbl_process_killsw.Text = percentage.ToString() + " %"));
                                     }
                                     count++;
                                 }
@@ -370,7 +370,7 @@ namespace QuavoVia.UserControls
                                     if (finishPercent <= 2)
                                     {
                                         percentage += finishPercent;
-                                        lbl_process_killsw.Text = percentage.ToString() + " %";
+                                        Invoke(new MethodInvoker(() => lbl_process_killsw.Text = percentage.ToString() + " %"));
                                     }
                                     else
                                     {
@@ -378,27 +378,28 @@ namespace QuavoVia.UserControls
                                         {
                                             percentage += 2;
                                             finishPercent -= 2;
-                                            lbl_process_killsw.Text = percentage.ToString() + " %";
+                                            Invoke(new MethodInvoker(() => lbl_process_killsw.Text = percentage.ToString() + " %"));
                                         }
                                         percentage += finishPercent;
-                                        lbl_process_killsw.Text = percentage.ToString() + " %";
+                                        Invoke(new MethodInvoker(() => lbl_process_killsw.Text = percentage.ToString() + " %"));
                                     }
                                 }
                                 // The real IP is refreshed only after every stored adapter has
                                 // been enabled.
-                                frmMain.ShowRealIP(true);
+                                Invoke(new MethodInvoker(() => frmMain.ShowRealIP(true)));
                                 percentage += percentShowIP;
-                                lbl_process_killsw.Text = percentage.ToString() + " %";
-                                lbl_process_killsw.Text = string.Empty;
+                                Invoke(new MethodInvoker(() => lbl_process_killsw.Text = percentage.ToString() + " %"));
+                                Invoke(new MethodInvoker(() => lbl_process_killsw.Text = string.Empty));
                             }
                             LogInInfor.statusAdapters = true;
                         }
                     }
                     await Task.Delay(100).ConfigureAwait(false);
-                    ckb_internet_kill_switch.Enabled = true;
+                    Invoke(new MethodInvoker(() => ckb_internet_kill_switch.Enabled = true));
                 }
                 catch (Exception)
                 {
+                    Invoke(new MethodInvoker(() => ckb_internet_kill_switch.Enabled = true));
                 }
                 _taskKillSw.SetResult(true);
             }).ConfigureAwait(false);
