@@ -14,15 +14,13 @@
 /*
  * WireGuard style: `-f "<config>" -d <adapter name> -e <adapter description>`; the adapter is named
  * after the description, which is what NetworkAdapters.GetVPNIPLocalByDescription matches (on Linux
- * Description == interface name). OpenVPN style: no arguments are read (ConnectionVPN never sets
- * them, so stale WireGuard ones may be there); the config is client.ovpn in the working folder and
- * its `dev <name>` line names the adapter, as with openvpn on Linux.
+ * Description == interface name). OpenVPN style: `--config "<config>"`; the config's `dev <name>`
+ * line names the adapter, as with openvpn on Linux.
  * The address comes from `Address = a.b.c.d/nn` or `ifconfig a.b.c.d <mask>`; with none the adapter
  * comes up without one. QV_VPN_STUB=exit exits at once; QV_VPN_STUB=tls prints "TLS Error" and
  * waits without an adapter. The adapter is not persistent: it goes away when the process is killed.
  */
 
-#ifndef OPENVPN_STYLE
 /* Tries the path as given, then with every backslash read as '/'. */
 static FILE *open_config(const char *path)
 {
@@ -42,7 +40,6 @@ static FILE *open_config(const char *path)
     }
     return f;
 }
-#endif
 
 static int set_ip(int sock, const char *ifname, unsigned long request, in_addr_t value)
 {
@@ -68,18 +65,13 @@ int main(int argc, char **argv)
     }
     setvbuf(stdout, NULL, _IOLBF, 0);
 
-#ifdef OPENVPN_STYLE
-    /* The client writes "<folder>\client.ovpn": ./client.ovpn with MONO_IOMAP=all, else a file named so in the parent folder. */
-    f = fopen("client.ovpn", "r");
-    if (f == NULL && getcwd(config, sizeof config - 16) != NULL)
-    {
-        strcat(config, "\\client.ovpn");
-        f = fopen(config, "r");
-    }
-#else
     for (int i = 1; i + 1 < argc; i++)
     {
+#ifdef OPENVPN_STYLE
+        if (strcmp(argv[i], "--config") == 0)
+#else
         if (strcmp(argv[i], "-f") == 0)
+#endif
         {
             snprintf(config, sizeof config, "%s", argv[i + 1]);
         }
@@ -89,7 +81,6 @@ int main(int argc, char **argv)
         }
     }
     f = open_config(config);
-#endif
     if (f == NULL)
     {
         fprintf(stderr, "Can not read the config %s\n", config);
