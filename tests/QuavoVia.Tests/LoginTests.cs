@@ -128,6 +128,13 @@ namespace QuavoVia.Tests
         {
             MainForm mainForm = OpenLogin();
             Control emailMsg = Find(mainForm.boxLogin, "lbl_msg_email"), passwordMsg = Find(mainForm.boxLogin, "lbl_msg_password");
+            // The password box, entered and left empty, shows its hint again unmasked.
+            TextBox password = (TextBox)Find(Find(mainForm.boxLogin, "txb_password"), "txb_control");
+            password.Focus();
+            Find(Find(mainForm.boxLogin, "txb_email"), "txb_control").Focus();
+            Application.DoEvents();
+            Assert.Equal(Utils.lg("p_holder_pass"), password.Text);
+            Assert.False(password.UseSystemPasswordChar);
             TestApp.Click(mainForm.boxLogin, "btn_login");
             Assert.Equal(Utils.lg("pn_login_msg_email_required"), emailMsg.Text);
             Assert.Equal(Utils.lg("pn_login_msg_pass_required"), passwordMsg.Text);
