@@ -167,11 +167,11 @@ namespace QuavoVia.UserControls
 					return;
 				}
 
-				if (value == 0)
+				if (value == (int)NormalVariables.ERROR_POPUP_TYPE.ERROR)
 				{
 					pic_alert.Image = Properties.Resources.error_popup;
 				}
-				else if (value == 1)
+				else if (value == (int)NormalVariables.ERROR_POPUP_TYPE.WARNING)
 				{
 					pic_alert.Image = Properties.Resources.warning_popup;
 				}
