@@ -63,7 +63,7 @@ namespace QuavoVia.UserControls
 
         public void ShowPopup(string _title, int _typeError, string _content1, string _content2 = "", string _content3="")
         {
-            // INFO-463: Do not open many popups at one time
+            // Do not open many popups at one time
             if (mainForm.HasJustLoggedOut)
             {
                 return;
