@@ -397,12 +397,12 @@ namespace QuavoVia.Libraries
                 string systemX86Folder = Path.Combine(new string[] { Environment.GetFolderPath(Environment.SpecialFolder.SystemX86) });
                 // A host with no Windows system folder (Mono on Linux) has no VC runtime to install.
                 if (systemX86Folder == string.Empty) return true;
-                string destination_tapPath = systemX86Folder + "\\" + Constants.vcRuntimeFile;
+                string destination_runtimePath = systemX86Folder + "\\" + Constants.vcRuntimeFile;
                 string sourcePath32 = currentRealPath + Path.DirectorySeparatorChar
                     + Constants.relativeVCRuntimeFile32Bit + Path.DirectorySeparatorChar + Constants.vcRuntimeFile;
-                if (!File.Exists(destination_tapPath))
+                if (!File.Exists(destination_runtimePath))
                 {
-                    bool flag = CopyFileLocal(sourcePath32, destination_tapPath);
+                    bool flag = CopyFileLocal(sourcePath32, destination_runtimePath);
                     if (!flag)
                     {
                         return false;
@@ -411,10 +411,10 @@ namespace QuavoVia.Libraries
                 if (Environment.Is64BitOperatingSystem)
                 {
                     string systemFolder = Path.Combine(new string[] { Environment.GetFolderPath(Environment.SpecialFolder.System) });
-                    string destination64_tapPath = systemFolder + "\\" + Constants.vcRuntimeFile;
-                    if (!File.Exists(destination64_tapPath))
+                    string destination64_runtimePath = systemFolder + "\\" + Constants.vcRuntimeFile;
+                    if (!File.Exists(destination64_runtimePath))
                     {
-                        bool flag = CopyFileLocal(sourcePath, destination64_tapPath);
+                        bool flag = CopyFileLocal(sourcePath, destination64_runtimePath);
                         if (!flag)
                         {
                             return false;
@@ -1632,17 +1632,17 @@ namespace QuavoVia.Libraries
                     return null;
                 // Invalid base64 or image data returns null, not an exception.
                 byte[] ByteImage = Convert.FromBase64String(_base64Content);
-                Image QrCode;
+                Image imageResult;
                 //read image from memory stream
                 using (MemoryStream imageBytes = new MemoryStream(ByteImage))
                 {
                     //set image
                     using (Image decodedImage = Image.FromStream(imageBytes))
                     {
-                        QrCode = new Bitmap(decodedImage);
+                        imageResult = new Bitmap(decodedImage);
                     }
                 }
-                return QrCode;
+                return imageResult;
             }
             catch (Exception ex)
             {
