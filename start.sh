@@ -16,7 +16,7 @@ if [ -n "$QUAVOVIA_NETNS" ]; then
     ip link set eth0 up && ip link set eth1 up && ip route add unreachable default
 fi
 
-OUT=002_QuavoVia/bin/Debug/net48
+OUT=QuavoVia/bin/Debug/net48
 API=stubs/ApiServer/bin/Debug/net48/QuavoVia.ApiServer.exe
 if [ ! -f "$OUT/QuavoVia.exe" ] || [ ! -f "$API" ]; then
     dotnet build QuavoVia.slnx

@@ -104,9 +104,9 @@ namespace QuavoVia.Tests
         public async Task ShippedGENSettingsPointAtTheStandInAndItsPages()
         {
             DirectoryInfo dir = new DirectoryInfo(Path.GetDirectoryName(new Uri(typeof(ApiStandInTests).Assembly.CodeBase).LocalPath));
-            while (!File.Exists(Path.Combine(dir.FullName, "002_QuavoVia", "GENSettings.ini")))
+            while (!File.Exists(Path.Combine(dir.FullName, "QuavoVia", "GENSettings.ini")))
                 dir = dir.Parent;
-            Dictionary<string, string> links = new QuavoVia.Extended.GENSettingsIni().LoadAllContent(Path.Combine(dir.FullName, "002_QuavoVia", "GENSettings.ini"));
+            Dictionary<string, string> links = new QuavoVia.Extended.GENSettingsIni().LoadAllContent(Path.Combine(dir.FullName, "QuavoVia", "GENSettings.ini"));
             Assert.Equal("http://127.0.0.1:" + ApiServer.DefaultPort + "/apiclients/get-params", links["LinkParams"]);
             using (HttpClient http = new HttpClient())
             {
