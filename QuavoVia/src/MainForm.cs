@@ -1679,11 +1679,21 @@ namespace QuavoVia
 
         public void ChangeIconMainForm(Icon _icon)
         {
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(delegate { ChangeIconMainForm(_icon); }));
+                return;
+            }
             this.Icon = _icon;
         }
 
         public void ChangeIconTray(Icon _icon)
         {
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(delegate { ChangeIconTray(_icon); }));
+                return;
+            }
             this.notifyIcon.Icon = _icon;
         }
 
