@@ -382,11 +382,12 @@ namespace QuavoVia.Libraries
         {
             try
             {
+                string sourcePath32 = currentRealPath + Path.DirectorySeparatorChar
+                    + Constants.relativeVCRuntimeFile32Bit + Path.DirectorySeparatorChar + Constants.vcRuntimeFile;
                 string sourcePath = "";
                 if(!Environment.Is64BitOperatingSystem)
                 {
-                    sourcePath = currentRealPath + Path.DirectorySeparatorChar
-                    + Constants.relativeVCRuntimeFile32Bit + Path.DirectorySeparatorChar + Constants.vcRuntimeFile;
+                    sourcePath = sourcePath32;
                 }
                 else
                 {
@@ -398,8 +399,6 @@ namespace QuavoVia.Libraries
                 // A host with no Windows system folder (Mono on Linux) has no VC runtime to install.
                 if (systemX86Folder == string.Empty) return true;
                 string destination_runtimePath = systemX86Folder + "\\" + Constants.vcRuntimeFile;
-                string sourcePath32 = currentRealPath + Path.DirectorySeparatorChar
-                    + Constants.relativeVCRuntimeFile32Bit + Path.DirectorySeparatorChar + Constants.vcRuntimeFile;
                 if (!File.Exists(destination_runtimePath))
                 {
                     bool flag = CopyFileLocal(sourcePath32, destination_runtimePath);
