@@ -26,6 +26,7 @@ namespace QuavoVia.ApiStandIn
         public const string E_IS_MANAGER = "0LAN00x9.209";
         public const string E_DEVICE = "0LAN00x1.210";
         public const string E_NOT_READY = "0LAN00x6.211";
+        public const string E_ROOM_PASSWORD = "room_error_password.212";
         public const string E_SERVER = "0SRV00x1.301";
         public const string E_CLIENT = "0CON00x4.404";
         public const string E_REQUEST = "0REQ00x1.501";
@@ -419,7 +420,6 @@ namespace QuavoVia.ApiStandIn
             return new JObject
             {
                 ["roomName"] = room.Name,
-                ["roomPassword"] = room.Password,
                 ["hashString"] = room.Hash,
                 ["managerUserEmail"] = room.Manager,
                 ["listUserIds"] = string.Join(",", room.Members),
@@ -440,12 +440,14 @@ namespace QuavoVia.ApiStandIn
             };
         }
 
-        /// <summary>Joins at once, or files a join request when the room needs approval. The client checks the password.</summary>
+        /// <summary>Joins at once, or files a join request when the room needs approval; a room's password must match.</summary>
         private JObject JoinRoom(Req r, Session s)
         {
             Room room = store.Room(r["hashString"]);
             if (room == null)
                 return Err(E_ROOM);
+            if (!room.Members.Contains(s.Email) && room.RequiredPassword == 1 && room.Password != r["roomPassword"])
+                return Err(E_ROOM_PASSWORD);
             if (!room.Members.Contains(s.Email) && room.RequiredApprove == 1)
             {
                 if (!store.Requests.Any(q => q.Hash == room.Hash && q.Email == s.Email && q.Type == 1))

@@ -165,8 +165,9 @@ namespace QuavoVia.Tests
 
             Dictionary<string, string> carol = await Login("carol@example.com", "carol-pass", "M3");
             JObject room = await Post("infors-room-by-hash", With(carol, "hashString", hash));
-            Assert.Equal("newpass", (string)room["roomPassword"]);
-            JObject joined = await Post("join-room", With(carol, "hashString", hash, "appType", "WINDOW"));
+            Assert.Null(room["roomPassword"]); // not given to one outside the room: join-room checks it
+            Assert.Equal(ApiServer.E_ROOM_PASSWORD, (string)(await Post("join-room", With(carol, "hashString", hash, "appType", "WINDOW", "roomPassword", "NEWPASS")))["error_server"]);
+            JObject joined = await Post("join-room", With(carol, "hashString", hash, "appType", "WINDOW", "roomPassword", "newpass"));
             Assert.Equal(0, (int)joined["requiredApprove"]);
             Assert.Contains("carol@example.com", (string)joined["new_list_user_ids"]);
 

@@ -202,8 +202,8 @@ namespace QuavoVia.UserControls
                         return;
                     }
 
-                    string password = txb_password.Texts.Trim().ToLower();
-                    password = password.Replace(Utils.lg("placeholder_password_room").Trim().ToLower(), "");
+                    string password = txb_password.Texts.Trim();
+                    password = password.Replace(Utils.lg("placeholder_password_room").Trim(), "");
                     if (roomObj.isRequiredPassword == 1)
                     {
                         if (password == null || password == "" || password == string.Empty)
@@ -215,23 +215,14 @@ namespace QuavoVia.UserControls
                             taskJoinRoom.SetResult(false);
                             return;
                         }
-
-                        //Compare password
-                        if (password.ToLower() != roomObj.roomPassword.ToLower())
-                        {
-                            SetLblText(lbl_msg_password, Utils.lg("room_error_password"));
-                            SettingEnableBtn(btn_join, true);
-                            SettingEnableBtn(btn_cancel, true);
-                            LogInInfor.isProcessATask = false;
-                            taskJoinRoom.SetResult(false);
-                            return;
-                        }
                     }
 
 
+                    // The server checks the password; it does not send it to a client that is not in the room.
                     Dictionary<string, string> _data = new Dictionary<string, string>();
                     _data["userEmail"] = LogInInfor.userLogin.userEmail;
                     _data["hashString"] = roomObj.hashString;
+                    _data["roomPassword"] = roomObj.roomPassword = password;
                     _data["app_token"] = Constants.tokenLoggedIn;
                     _data["macAddressDevice"] = LogInInfor.macAddressDevice;
                     _data["appType"] = Constants.appType.ToUpper();
@@ -540,8 +531,8 @@ namespace QuavoVia.UserControls
                             return;
                         }
 
-                        string password = txb_password.Texts.Trim().ToLower();
-                        password = password.Replace(Utils.lg("placeholder_password_room").Trim().ToLower(), "");
+                        string password = txb_password.Texts.Trim();
+                        password = password.Replace(Utils.lg("placeholder_password_room").Trim(), "");
                         if (roomObj.isRequiredPassword == 1)
                         {
                             if (password == null || password == "" || password == string.Empty)
@@ -552,22 +543,14 @@ namespace QuavoVia.UserControls
                                 LogInInfor.isProcessATask = false;
                                 return;
                             }
-
-                            //Compare password
-                            if (password.ToLower() != roomObj.roomPassword.ToLower())
-                            {
-                                SetLblText(lbl_msg_password, Utils.lg("room_error_password"));
-                                SettingEnableBtn(btn_join, true);
-                                SettingEnableBtn(btn_cancel, true);
-                                LogInInfor.isProcessATask = false;
-                                return;
-                            }
                         }
 
 
+                        // The server checks the password; it does not send it to a client that is not in the room.
                         Dictionary<string, string> _data = new Dictionary<string, string>();
                         _data["userEmail"] = LogInInfor.userLogin.userEmail;
                         _data["hashString"] = roomObj.hashString;
+                        _data["roomPassword"] = roomObj.roomPassword = password;
                         _data["app_token"] = Constants.tokenLoggedIn;
                         _data["macAddressDevice"] = LogInInfor.macAddressDevice;
                         _data["appType"] = Constants.appType.ToUpper();

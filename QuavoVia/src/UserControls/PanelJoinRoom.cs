@@ -338,18 +338,13 @@ namespace QuavoVia.UserControls
                         this.btn_join.Enabled = true;
                         return;
                     }
-                    if (roomPassword.ToLower() != this.roomObj.roomPassword.ToLower())
-                    {
-                        this.ChangeUxLabel(this.lbl_msg_password, Utils.lg("room_error_password"), Color.Red, true);
-                        this.btn_join.Enabled = true;
-                        return;
-                    }
                 }
-                // create temp data
+                // create temp data; the server checks the password
                 TempEntity postData = new TempEntity()
                 {
                     userEmail = LogInInfor.userLogin.userEmail,
                     hashString = this.roomObj.hashString,
+                    roomPassword = roomPassword,
                 };
                 Dictionary<string, string> response = APIConnectionBase.PostData(null, null, postData, null, Constants.joinRoomByHashLink, false, "");
                 if (response.ContainsKey("error_content"))
