@@ -7,6 +7,7 @@ using QuavoVia.ApiStandIn;
 using QuavoVia.Components;
 using QuavoVia.EntityModels;
 using QuavoVia.Extended;
+using QuavoVia.Libraries;
 using Xunit;
 
 namespace QuavoVia.Tests
@@ -174,6 +175,8 @@ namespace QuavoVia.Tests
             SeedRoom(Alice, "List Later");
             Press(mainForm.boxRoomSetting, "btn_refresh");
             RowOf(mainForm.boxRoomSetting, "List Later");
+            Assert.True(APIConnection.UpdateDataListRooms(true).Result); // the temp list only, as after a LAN's rename
+            Assert.Contains(LogInInfor.listRooms, r => r.hashString == ready.Hash);
             Close(mainForm);
         }
 
@@ -234,9 +237,9 @@ namespace QuavoVia.Tests
             Type(mainForm.boxJoinLan, "txb_ID_lan", room.Hash);
             Press(mainForm.boxJoinLan, "btn_join");
             Assert.True(Until(() => Find<Label>(mainForm.boxJoinLan, "lbl_name").Text == "Join Me"));
-            Type(mainForm.boxJoinLan, "txb_password", "wrong");
+            Type(mainForm.boxJoinLan, "txb_password", "secret12"); // the server checks it, case and all
             Press(mainForm.boxJoinLan, "btn_join");
-            Assert.True(Until(() => Find<Label>(mainForm.boxJoinLan, "lbl_msg_password").Text != ""));
+            Assert.True(Until(() => Find<Label>(mainForm.boxJoinLan, "lbl_msg_id").Text.StartsWith(Utils.lg("room_error_password"))));
             Assert.DoesNotContain(Alice, room.Members);
             Type(mainForm.boxJoinLan, "txb_password", "Secret12");
             Press(mainForm.boxJoinLan, "btn_join");
@@ -376,8 +379,18 @@ namespace QuavoVia.Tests
             OpenDetail(mainForm, "Copy LAN");
             Press(mainForm.boxDetailRoom, "lbl_copy_id");
             Assert.Equal(room.Hash, Clipboard.GetText());
-            Press(mainForm.boxDetailRoom, "lbl_copy_password");
-            Assert.Equal("Copy1234", Clipboard.GetText());
+            Control.CheckForIllegalCrossThreadCalls = true; // as .NET under a debugger: a control changed off the UI thread throws
+            try
+            {
+                Press(mainForm.boxDetailRoom, "lbl_copy_password");
+                Assert.Equal("Copy1234", Clipboard.GetText());
+                Assert.True(Find<Label>(mainForm.boxDetailRoom, "lbl_copied_password").Visible);
+                Assert.True(Until(() => !Find<Label>(mainForm.boxDetailRoom, "lbl_copied_password").Visible, 5000)); // hidden 2 s later
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+            }
             Close(mainForm);
         }
 

@@ -630,11 +630,6 @@ namespace QuavoVia.Libraries
                     }
                     _data["isUpdateRoom"] = isUpdateRoom.ToString();
 
-                    // The live room list is cleared before the request is sent. If the post fails
-                    // or returns nothing, it stays empty, and this happens even when only the temp
-                    // list is meant to be refreshed.
-                    LogInInfor.listRooms = new List<RoomEntity>();
-
                     Dictionary<string, string> resultPost = await PostData(Constants.getRoomsByUserLink, _data, Constants.timeoutPostRequest);
                     if (resultPost.ContainsKey("jsonResponseString") && resultPost["jsonResponseString"].Trim() != "")
                     {

@@ -476,12 +476,13 @@ namespace QuavoVia.UserControls
             Clipboard.SetText(this.lbl_hashstring.Text);
             this.lbl_copy_clipboard.Visible = true;
             this.lbl_copy_clipboard.Text = Utils.lg("copied_clipboard");
-            // AutoReset false makes the timer fire once, 2000 ms after the copy. Each click makes
-            // a new timer.
+            // AutoReset false makes the timer fire once, 2000 ms after the copy, on the UI thread. Each
+            // click makes a new timer.
             this._timer = new System.Timers.Timer
             {
                 Interval = 2000,
-                AutoReset = false
+                AutoReset = false,
+                SynchronizingObject = this
             };
             _timer.Elapsed += (object sender1, System.Timers.ElapsedEventArgs e1) => _timer_Tick(sender1, e1);
             this._timer.Start();
@@ -495,7 +496,8 @@ namespace QuavoVia.UserControls
             this._timer = new System.Timers.Timer
             {
                 Interval = 2000,
-                AutoReset = false
+                AutoReset = false,
+                SynchronizingObject = this
             };
             _timer.Elapsed += (object sender1, System.Timers.ElapsedEventArgs e1) => _timer_Tick(sender1, e1);
             this._timer.Start();
