@@ -232,13 +232,17 @@ namespace QuavoVia.Tests
         private static void ConnectToOwnLan()
         {
             MainForm mainForm = LogIn("carol@example.com", "carol-pass");
-            Dictionary<string, string> result = APIConnectionBase.PostData(Constants.createRoomLink, new Dictionary<string, string>
+            Func<string, string> create = name =>
             {
-                ["app_token"] = Constants.tokenLoggedIn, ["userEmail"] = "carol@example.com", ["macAddressDevice"] = LogInInfor.macAddressDevice,
-                ["roomName"] = "Carol LAN", ["serverCode"] = "US-01", ["vpnProtocol"] = "wg-udp"
-            }, 5000).Result;
-            string hash = (string)Newtonsoft.Json.Linq.JObject.Parse(result["jsonResponseString"])["hashString"];
-            Assert.True(hash != null, result["jsonResponseString"]);
+                Dictionary<string, string> result = APIConnectionBase.PostData(Constants.createRoomLink, new Dictionary<string, string>
+                {
+                    ["app_token"] = Constants.tokenLoggedIn, ["userEmail"] = "carol@example.com", ["macAddressDevice"] = LogInInfor.macAddressDevice,
+                    ["roomName"] = name, ["serverCode"] = "US-01", ["vpnProtocol"] = "wg-udp"
+                }, 5000).Result;
+                Assert.True(result["jsonResponseString"].Contains("hashString"), result["jsonResponseString"]);
+                return (string)Newtonsoft.Json.Linq.JObject.Parse(result["jsonResponseString"])["hashString"];
+            };
+            string hash = create("Carol LAN"), other = create("Carol Other LAN");
             System.Threading.Thread.Sleep(1500); // the stand-in's commit delay
             mainForm.LoadAllRooms(false, false, true, true);
             Until(mainForm, () => LogInInfor.listRooms != null && LogInInfor.listRooms.Any(r => r.hashString == hash && r.created_lan_status == 1));
@@ -250,6 +254,29 @@ namespace QuavoVia.Tests
             Until(mainForm, () => Text(mainForm.boxConnection, "lbl_local_ip").StartsWith(Utils.Get3BlocksNetworkIP(infos.roomObj.vpnNetwork) + "."));
             Assert.Contains(LogInInfor.listRecentLANs, r => r.hashString == hash);
             Until(mainForm, () => ClientOnline(infos.clientId) && RuleExists());
+
+            // Another LAN changes while connected: the LAN list's refresh shows it as it is, not as the one in use.
+            TestApp.Click(mainForm.boxLeftDashboard, "lbl_list_lan");
+            DataGridView lans = (DataGridView)mainForm.boxRoomSetting.Controls.Find("grv_rooms", true)[0];
+            Func<string, DataGridViewRow> row = h => lans.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Cells[4].Value?.ToString() == h);
+            Until(mainForm, () => row(other) != null);
+            lock (TestApp.Store) TestApp.Store.Room(other).Name = "Carol Renamed LAN";
+            bool autoRefresh = ((CustomCheckBox)mainForm.boxRoomSetting.Controls.Find("ckb_autorefresh", true)[0]).IsChecked;
+            long interval = Constants.timeIntervalForRefreshListRoomsNoCreating;
+            Constants.timeIntervalForRefreshListRoomsNoCreating = 1000;
+            try
+            {
+                if (!autoRefresh) TestApp.Click(mainForm.boxRoomSetting, "ckb_autorefresh"); // the list's auto refresh, on
+                Until(mainForm, () => row(other).Cells[1].Value.ToString().Contains("Carol Renamed LAN"));
+            }
+            finally
+            {
+                Constants.timeIntervalForRefreshListRoomsNoCreating = interval;
+                if (!autoRefresh) TestApp.Click(mainForm.boxRoomSetting, "ckb_autorefresh");
+            }
+            Assert.NotEqual(Utils.lg("status_device_online"), row(other).Cells[2].Value);
+            Assert.Equal(Utils.lg("status_device_online"), row(hash).Cells[2].Value);
+            mainForm.GotoDashboardConnections();
 
             ClickRow(mainForm.boxLeftDashboard, "grview_lans", "cusListLans_CellClick", hash, 3);
             Until(mainForm, () => NotConnected(mainForm) && !ClientOnline(infos.clientId));

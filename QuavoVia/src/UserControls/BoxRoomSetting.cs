@@ -609,7 +609,8 @@ namespace QuavoVia.UserControls
                         //has changed data
                         bool isConnected = false;
                         if (this.mainForm.boxConnection.connectionInfosUsing != null && this.mainForm.boxConnection.connectionInfosUsing.isConnected
-                            && this.mainForm.boxConnection.connectionInfosUsing.connectViaRoom && this.mainForm.boxConnection.connectionInfosUsing.roomObj != null) //is using VPN connect with room
+                            && this.mainForm.boxConnection.connectionInfosUsing.connectViaRoom && this.mainForm.boxConnection.connectionInfosUsing.roomObj != null
+                            && this.mainForm.boxConnection.connectionInfosUsing.roomObj.hashString == _foundEntity.hashString) //is using VPN connect with this room
                         {
                             isConnected = true;
                         }
