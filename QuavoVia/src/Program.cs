@@ -148,7 +148,10 @@ namespace QuavoVia
                 NetAdaptersUtils tempAdpUtils = new NetAdaptersUtils();
                 LogInInfor.macAddressDevice = tempAdpUtils.GetMacAddress();
                 if (LogInInfor.macAddressDevice == null)
+                {
                     Application.Exit();
+                    return;
+                }
                 LogInInfor.computerName = System.Environment.MachineName;
                 // END
 
