@@ -1253,20 +1253,20 @@ namespace QuavoVia.UserControls
                         _result = await APIConnection.IsValidToConnect(_currentConnInfos, connectionInfosUsing.isConnected);
                         await Task.Delay(100).ConfigureAwait(false);
                     }
-                    while (countRetryCheck <= 5 && _result["key_code"].Equals("0EX00x4") && LogInInfor.userLogin.isLoggedIn && _stopWathch.Elapsed.Seconds <= Constants.TimeoutConnecting);
-                    if (!_result["key_code"].Equals("0CON00x0") || _stopWathch.Elapsed.Seconds > Constants.TimeoutConnecting)
+                    while (countRetryCheck <= 5 && _result["key_code"].Equals("0EX00x4") && LogInInfor.userLogin.isLoggedIn && _stopWathch.Elapsed.TotalSeconds <= Constants.TimeoutConnecting);
+                    if (!_result["key_code"].Equals("0CON00x0") || _stopWathch.Elapsed.TotalSeconds > Constants.TimeoutConnecting)
                     {
                         _stopWathch.Stop();
                         string _code = _result["key_code"];
                         string _errorCode = _result["error_code"];
-                        if (_stopWathch.Elapsed.Seconds > Constants.TimeoutConnecting || countRetryCheck == 5)
+                        if (_stopWathch.Elapsed.TotalSeconds > Constants.TimeoutConnecting || countRetryCheck == 5)
                         {
                             _code = "0EX00x4";
                             _errorCode = "1913";
                         }
                         string _log = ";Kết nối không hợp lệ (" + _code + "). Dừng kết nối!";
                         ResetStatusesConnection();
-                        Utils.writeLog(logger, 1, "Timeout with: " + _stopWathch.Elapsed.Seconds.ToString() + "/" + Constants.TimeoutConnecting.ToString());
+                        Utils.writeLog(logger, 1, "Timeout with: " + _stopWathch.Elapsed.TotalSeconds.ToString() + "/" + Constants.TimeoutConnecting.ToString());
 
                         if (!LogInInfor.statusReconnecting && !LogInInfor.statusResuming && !LogInInfor.statusReturning && !LogInInfor.statusRestoring)
                         {
@@ -1338,12 +1338,12 @@ namespace QuavoVia.UserControls
                         _currentConnInfos = await APIConnectionBase.GetContentByServer(currentAdapterUsed, Constants.exceptProtos, _currentConnInfos);
                     }
 
-                    if (_currentConnInfos.hasErrorData == 1 || _stopWathch.Elapsed.Seconds > Constants.TimeoutConnecting)
+                    if (_currentConnInfos.hasErrorData == 1 || _stopWathch.Elapsed.TotalSeconds > Constants.TimeoutConnecting)
                     {
                         string _msg = Utils.lg("msg_conn_failed");
                         string _detailMsg = _currentConnInfos.msgErrorData != null ? _currentConnInfos.msgErrorData : Utils.lg("1INTOfn219") + " (2111)";
                         string _log = ";Không có dữ liệu kết nối (0d001). Dừng kết nối";
-                        if (_stopWathch.Elapsed.Seconds > Constants.TimeoutConnecting)
+                        if (_stopWathch.Elapsed.TotalSeconds > Constants.TimeoutConnecting)
                         {
                             _log = ";Lấy dữ liệu kết nối: Timeout";
                             _detailMsg = Utils.lg("1INTOfn219") + " (2112)";
@@ -1492,7 +1492,7 @@ namespace QuavoVia.UserControls
                         count++;
                         await Task.Delay(100).ConfigureAwait(false);
                     }
-                    if (_stopWathch.Elapsed.Seconds > Constants.TimeoutConnecting)
+                    if (_stopWathch.Elapsed.TotalSeconds > Constants.TimeoutConnecting)
                     {
                         _stopWathch.Stop();
                         ResetStatusesConnection();
@@ -1531,7 +1531,7 @@ namespace QuavoVia.UserControls
                     LogInInfor.connVPN.start();
 
                     // Post connected status to server
-                    while (LogInInfor.connVPN.CheckingConnectionId == 0 && LogInInfor.connVPN.StateInitConnectionVPN == 0 && !LogInInfor.requiredConnectionByUser && !LogInInfor.requiredCancelConnection && _stopWathch.Elapsed.Seconds <= Constants.TimeoutConnecting)
+                    while (LogInInfor.connVPN.CheckingConnectionId == 0 && LogInInfor.connVPN.StateInitConnectionVPN == 0 && !LogInInfor.requiredConnectionByUser && !LogInInfor.requiredCancelConnection && _stopWathch.Elapsed.TotalSeconds <= Constants.TimeoutConnecting)
                     {
                         Thread.Sleep(100);
                     }
@@ -1549,12 +1549,12 @@ namespace QuavoVia.UserControls
 
                     }
                     _currentConnInfos.isConnecting = false;
-                    if (LogInInfor.connVPN.CheckingConnectionId < 0 || LogInInfor.connVPN.StateInitConnectionVPN == 2 || _stopWathch.Elapsed.Seconds > Constants.TimeoutConnecting)
+                    if (LogInInfor.connVPN.CheckingConnectionId < 0 || LogInInfor.connVPN.StateInitConnectionVPN == 2 || _stopWathch.Elapsed.TotalSeconds > Constants.TimeoutConnecting)
                     {
                         _stopWathch.Stop();
                         ResetStatusesConnection();
                         string _code = "(0xCF0032)";
-                        if (_stopWathch.Elapsed.Seconds > Constants.TimeoutConnecting)
+                        if (_stopWathch.Elapsed.TotalSeconds > Constants.TimeoutConnecting)
                         {
                             _code = "(0xCF0033)";
                         }
@@ -1987,7 +1987,7 @@ namespace QuavoVia.UserControls
                 this.IsPostingConnected = true;
                 int currentRetryPostConnected = 0;
                 bool resultPost = false;
-                while (!resultPost && currentRetryPostConnected <= Constants.countRetryPostStatusConnection && LogInInfor.userLogin.isLoggedIn && _stopWathch.Elapsed.Seconds <= Constants.TimeoutConnecting)
+                while (!resultPost && currentRetryPostConnected <= Constants.countRetryPostStatusConnection && LogInInfor.userLogin.isLoggedIn && _stopWathch.Elapsed.TotalSeconds <= Constants.TimeoutConnecting)
                 {
                     try
                     {
@@ -2118,7 +2118,7 @@ namespace QuavoVia.UserControls
             {
                 int countReGetIP = 0;
                 IsGettingLocalIp = true;
-                while (countReGetIP <= Constants.timesRetryGetVpnIp && _localIP == null && !IsDisconnecting && _stopWathch.Elapsed.Seconds <= Constants.TimeoutConnecting)
+                while (countReGetIP <= Constants.timesRetryGetVpnIp && _localIP == null && !IsDisconnecting && _stopWathch.Elapsed.TotalSeconds <= Constants.TimeoutConnecting)
                 {
                     countReGetIP++;
                     _localIP = GetIPsWhenConnectedVPN(connectionInfosUsing);

@@ -338,6 +338,7 @@ namespace QuavoVia.UserControls
                 if (_serverObj != null)
                 {
                     this.txb_location.Texts = _serverObj.regionName + " (" + _serverObj.serverCode + ")";
+                    this.selectedRegionName = _serverObj.regionName;
                     this.selectedServerCode = _serverObj.serverCode;
                 }
 

@@ -127,6 +127,7 @@ namespace QuavoVia.UserControls
         {
             try
             {
+                menuActiveItem = _indexItem;
                 switch (_indexItem)
                 {
                     case 1://connection

@@ -165,7 +165,7 @@ namespace QuavoVia.UserControls
                 }
                 LogInInfor.listServersForConnect = LogInInfor.listServersForConnect.OrderBy(item => item.countFailedTryConnection).ThenBy(item => item.timeRoundTrip).ToList();
 
-                SearchByText();
+                Invoke(new MethodInvoker(SearchByText)); // the ping's thread: the grid is rebuilt on the UI thread
             }
             if (threadPingRegion != null)
             {
@@ -488,7 +488,7 @@ namespace QuavoVia.UserControls
                     {
                         if (_serverCode.Equals(item.Cells[0].Value.ToString()))
                         {
-                            item.Cells[2].Value = _resultPing;
+                            SetValueCellGrv(grv_servers, item.Cells[2], _resultPing);
                         }
                     }
                 }
