@@ -301,7 +301,7 @@ namespace QuavoVia
                 trayMenu.StopTimer();
                 trayMenu.CloseTray();
                 // Process before exit
-                bool done = await ProcessBeforeExit(requireDisconnect).ConfigureAwait(false);
+                bool done = await ProcessBeforeExit(requireDisconnect);
                 CloseApp();
             }
             catch (Exception e)

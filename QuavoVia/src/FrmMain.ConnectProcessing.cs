@@ -450,6 +450,7 @@ namespace QuavoVia
 
                     // Set cờ thất bại
                     ProcessConnectionFailed(LogInInfor.connectionInfosTemp);
+                    isConnecting = false;
 
                     UpdateStatusConnectionToView(false, isCheckInvoke);
                 }

@@ -527,6 +527,7 @@ namespace QuavoVia
                 // check is in connecting process?
                 if (GetIsConnectingValue())
                 {
+                    linklbl_quick_connect_mine.Enabled = true;
                     return;
                 }
                 
@@ -576,6 +577,7 @@ namespace QuavoVia
                 string _message = lg("error_loading_init_conn") + " (0EC002)";
                 string _title = lg("");
                 Popup(this, _message, _title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                linklbl_quick_connect_mine.Enabled = true;
             }
         }
 

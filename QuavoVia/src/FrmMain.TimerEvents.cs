@@ -500,7 +500,7 @@ namespace QuavoVia
                     // Thử lại 3 lần
                     if (r == false && CurrentRetryPostConnected <= Constants.countRetryPostStatusConnection)
                     {
-                        threadPostDisConnect.Start();
+                        threadPostConnected.Start();
                     }
                     else
                     {
@@ -554,8 +554,8 @@ namespace QuavoVia
 
                         IsPostingConnected = false;
                         // remove from memory
-                        threadPostDisConnect.Dispose();
-                        threadPostDisConnect = null;
+                        threadPostConnected.Dispose();
+                        threadPostConnected = null;
                     }
 
                     #endregion
@@ -565,8 +565,8 @@ namespace QuavoVia
             {
                 IsPostingConnected = false;
                 // remove from memory
-                threadPostDisConnect.Dispose();
-                threadPostDisConnect = null;
+                threadPostConnected.Dispose();
+                threadPostConnected = null;
                 Utils.writeLog(logger, 0, "Error on post status connected with: " + ex.Message);
             }
         }

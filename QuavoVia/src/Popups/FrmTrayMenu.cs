@@ -107,7 +107,7 @@ namespace QuavoVia.Popups
         {            
             autoResetEvent.Reset(); // start waiting
 
-            var ctx = new SynchronizationContext();
+            var ctx = SynchronizationContext.Current; // the UI thread's, so the form is hidden there
             // run waiting task
             Task.Run(() =>
             {

@@ -277,28 +277,29 @@ namespace QuavoVia.UserControls
             var taskPingServer = new TaskCompletionSource<bool>();
             Task.Run(async () =>
             {
+                // The controls are changed on the UI thread.
                 try
                 {
-                    SettingBeginTaskPing();
+                    this.Invoke(new MethodInvoker(SettingBeginTaskPing));
                     if (grv_servers != null && grv_servers.Rows.Count > 0)
                     {
                         foreach (DataGridViewRow eachRow in grv_servers.Rows)
                         {
                             string _serverCode = eachRow.Cells[0].Value.ToString();
                             ServerEntity _selectedServer = EntityModels.Models.GetServerByCode(_serverCode, LogInInfor.listServersForConnect);
-                            this.UpdateStatusTaskPing(_selectedServer, (int)ETMP.PING_CONNECTING);
+                            this.Invoke(new MethodInvoker(() => this.UpdateStatusTaskPing(_selectedServer, (int)ETMP.PING_CONNECTING)));
                             // Ping to find round trip time
                             Utils.PingTest(_selectedServer);
                             await Task.Delay(100).ConfigureAwait(false);
-                            this.UpdateStatusTaskPing(_selectedServer, (int)ETMP.PING_DEFAULT);
+                            this.Invoke(new MethodInvoker(() => this.UpdateStatusTaskPing(_selectedServer, (int)ETMP.PING_DEFAULT)));
                         }
                     }
                     await Task.Delay(100).ConfigureAwait(false);
-                    SettingFinishTaskPing();
+                    this.Invoke(new MethodInvoker(SettingFinishTaskPing));
                 }
                 catch (Exception)
                 {
-                    SettingFinishTaskPing();
+                    this.Invoke(new MethodInvoker(SettingFinishTaskPing));
                 }
                 taskPingServer.SetResult(true);
             }).ConfigureAwait(false);
