@@ -276,7 +276,7 @@ namespace QuavoVia
                 _waitStopWatch.Start();
                 while (!IsInternetAvailable() && _waitStopWatch.Elapsed.TotalSeconds <= 60)
                 {
-                    Thread.Sleep(200);
+                    await Task.Delay(200); // raised on the UI thread: waiting keeps the window responsive
                 }
                 _waitStopWatch.Stop();
 

@@ -248,10 +248,19 @@ namespace QuavoVia.Tests
             Until(mainForm, () => LogInInfor.listRooms != null && LogInInfor.listRooms.Any(r => r.hashString == hash && r.created_lan_status == 1));
             mainForm.GotoDashboardConnections();
             mainForm.boxLeftDashboard.RequiredReloadLANS();
-            ClickRow(mainForm.boxLeftDashboard, "grview_lans", "cusListLans_CellClick", hash, 3);
-            Until(mainForm, () => Connected(mainForm) && Text(mainForm.boxConnection, "lbl_location_connected") == "Carol LAN");
-            ConnectionInfors infos = mainForm.boxConnection.connectionInfosUsing;
-            Until(mainForm, () => Text(mainForm.boxConnection, "lbl_local_ip").StartsWith(Utils.Get3BlocksNetworkIP(infos.roomObj.vpnNetwork) + "."));
+            ConnectionInfors infos;
+            Control.CheckForIllegalCrossThreadCalls = true; // as .NET under a debugger: a control changed off the UI thread throws
+            try
+            {
+                ClickRow(mainForm.boxLeftDashboard, "grview_lans", "cusListLans_CellClick", hash, 3);
+                Until(mainForm, () => Connected(mainForm) && Text(mainForm.boxConnection, "lbl_location_connected") == "Carol LAN");
+                infos = mainForm.boxConnection.connectionInfosUsing;
+                Until(mainForm, () => Text(mainForm.boxConnection, "lbl_local_ip").StartsWith(Utils.Get3BlocksNetworkIP(infos.roomObj.vpnNetwork) + ".") && mainForm.boxConnection.Controls.Find("pic_copy_ip_local", true)[0].Visible);
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+            }
             Assert.Contains(LogInInfor.listRecentLANs, r => r.hashString == hash);
             Until(mainForm, () => ClientOnline(infos.clientId) && RuleExists());
 
@@ -385,7 +394,14 @@ namespace QuavoVia.Tests
 
             mainForm = LogIn("alice@example.com", "alice-pass", false);
             Until(mainForm, () => ConnectedTo(mainForm, "DE-01"), 30000);
-            Disconnect(mainForm);
+            ConnectionInfors infos = mainForm.boxConnection.connectionInfosUsing;
+            mainForm.HasJustLoggedOut = true;
+            mainForm.Dispose();
+
+            mainForm = LogIn("carol@example.com", "carol-pass", false); // another user: the previous session's tunnel is ended
+            Until(mainForm, () => LastPopup(mainForm).Contains(Utils.lg("msg_previous_disconn_other_user")) && NotConnected(mainForm));
+            Until(mainForm, () => !new NetAdaptersUtils().CheckExistsAdapter(infos.adapterDescription));
+            LogOut(mainForm);
         }
     }
 }

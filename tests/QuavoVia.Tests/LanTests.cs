@@ -175,8 +175,11 @@ namespace QuavoVia.Tests
             SeedRoom(Alice, "List Later");
             Press(mainForm.boxRoomSetting, "btn_refresh");
             RowOf(mainForm.boxRoomSetting, "List Later");
+            lock (TestApp.Store) TestApp.Store.Rooms.RemoveAll(r => r == failed || r.Name == "List Later"); // two LANs gone in one update
             Assert.True(APIConnection.UpdateDataListRooms(true).Result); // the temp list only, as after a LAN's rename
+            mainForm.boxRoomSetting.UpdateListRooms(Utils.filterChangedDataRooms(LogInInfor.listRooms, LogInInfor.tempListRooms)); // as the list's auto refresh
             Assert.Contains(LogInInfor.listRooms, r => r.hashString == ready.Hash);
+            Assert.DoesNotContain(Rows(mainForm.boxRoomSetting), row => row.Contains("List Failed") || row.Contains("List Later"));
             Close(mainForm);
         }
 
@@ -424,7 +427,7 @@ namespace QuavoVia.Tests
 
             mainForm = LogIn(Carol, "carol-pass");
             OpenDetail(mainForm, "Approval LAN");
-            foreach (string name in new[] { "chk_approve", "lbl_change_name", "lbl_change_password", "lbl_clear_password" })
+            foreach (string name in new[] { "chk_approve", "lbl_change_name", "lbl_change_password", "lbl_clear_password", "lbl_change_server" })
                 Assert.False(Find<Control>(mainForm.boxDetailRoom, name).Enabled, name);
             Assert.Equal(1, room.RequiredApprove);
             Close(mainForm);

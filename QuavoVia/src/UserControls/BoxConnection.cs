@@ -65,6 +65,11 @@ namespace QuavoVia.UserControls
 
         public void UpdateOnlyLocalIP()
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new MethodInvoker(UpdateOnlyLocalIP)); // from the connect's threads: the copy icon is shown on the UI thread
+                return;
+            }
             SetLblText(lbl_local_ip, localIP);
             if (localIP != Constants.DefaultLocalIP && localIP != Utils.lg("waiting_updated_local_ip"))
             {
@@ -1808,7 +1813,7 @@ namespace QuavoVia.UserControls
                 }
                 if (_preConnectionInfos.ContainsKey("USER_EMAIL") && _preConnectionInfos["USER_EMAIL"] != LogInInfor.userLogin.userEmail)
                 {
-                    ProcessKillConnection(connectionInfosUsing);
+                    ProcessKillConnection(_currentConnInfos);
                     Thread t = new Thread(() =>
                     {
                         _connectoinIni.UpdateIniBySectionKey("PROCESSCONN", "IS_CONNECTED", "0");
@@ -1875,7 +1880,7 @@ namespace QuavoVia.UserControls
                 }
                 if (!statusCode.Contains("0CON00x0") && txtContentCheck != null && txtContentCheck != String.Empty)
                 {
-                    ProcessKillConnection(connectionInfosUsing);
+                    ProcessKillConnection(_currentConnInfos);
                     Thread t = new Thread(() =>
                     {
                         _connectoinIni.UpdateIniBySectionKey("PROCESSCONN", "IS_CONNECTED", "0");

@@ -426,12 +426,12 @@ namespace QuavoVia.UserControls
                     SettingRoomByStatus();
 
                     // This runs after SettingRoomByStatus, so it decides the change-server label
-                    // last. When not connected, the label is enabled whatever myStatus or
-                    // isManager say, unless the server list below turns out empty. When connected,
-                    // it is always disabled.
+                    // last. When not connected, the label is enabled for the manager of a ready
+                    // room, as SettingRoomByStatus set it, unless the server list below turns out
+                    // empty. When connected, it is always disabled.
                     if (this.isConnected == false)
                     {
-                        this.lbl_change_server.Enabled = true;
+                        this.lbl_change_server.Enabled = this.isManager && this.myStatus == 1;
                         // The server list is refreshed only while no connect, connected-post or
                         // disconnect-post is in progress.
                         if (this.mainParent.boxConnection.IsConnecting == false && this.mainParent.boxConnection.IsPostingConnected == false && this.mainParent.boxConnection.IsPostingDisConnection == false) Utils.UpdateServerForCreateLAN();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Net.Http;
 using System.Reflection;
 using System.Text;
@@ -593,7 +594,7 @@ namespace QuavoVia.UserControls
 
                 //change on grv
                 bool isReOrder = false; //remove item from LIST
-                foreach (DataGridViewRow eachRow in this.grv_rooms.Rows)
+                foreach (DataGridViewRow eachRow in this.grv_rooms.Rows.Cast<DataGridViewRow>().ToList()) // a copy: removing a row shifts the ones after it
                 {
                     //get latest info Room by create new, join new (isAddedNew == false)
                     RoomEntity _foundEntity = _changedList.Find(a => a.hashString.Equals(eachRow.Cells[4].Value.ToString()) && a.isAddedNew != true);
