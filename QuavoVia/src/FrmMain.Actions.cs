@@ -227,43 +227,50 @@ namespace QuavoVia
             // Run in background
             Task.Run(async () =>
             {
-                // Kill connection VPN if user connected
-                if (requireDisconnect && BaseUtils.IsInternetAvailable(Constants.addressCheckInternet))
+                try
                 {
-                    // Kill connection VPN
-                    bool isKilled = false;
-                    string adapterName = Constants.ovpnImageName;
-                    if (LogInInfor.connectionInfosUsing.vpnProtocol.ToLower() == "wg-udp")
+                    // Kill connection VPN if user connected
+                    if (requireDisconnect && BaseUtils.IsInternetAvailable(Constants.addressCheckInternet))
                     {
-                        adapterName = Constants.wgImageName;
-                    }
-                    isKilled = LogInInfor.connVPN.KillConnByIM(adapterName);
-                    // Remove adapter for case wg using tapctl
-                    if (LogInInfor.osVersion != "10" && LogInInfor.connectionInfosUsing.vpnProtocol.ToLower() == "wg-udp")
-                    {
-                        string exeFullPathFileName = "\"" + Utils.currentRealPath + "\\" + Constants.tapCtlExeFile + "\"";
-                        LogInInfor.netAdapter.DeleteAdapterByTapctl(exeFullPathFileName, Constants.adaptWGvpnName);
+                        // Kill connection VPN
+                        bool isKilled = false;
+                        string adapterName = Constants.ovpnImageName;
+                        if (LogInInfor.connectionInfosUsing.vpnProtocol.ToLower() == "wg-udp")
+                        {
+                            adapterName = Constants.wgImageName;
+                        }
+                        isKilled = LogInInfor.connVPN.KillConnByIM(adapterName);
+                        // Remove adapter for case wg using tapctl
+                        if (LogInInfor.osVersion != "10" && LogInInfor.connectionInfosUsing.vpnProtocol.ToLower() == "wg-udp")
+                        {
+                            string exeFullPathFileName = "\"" + Utils.currentRealPath + "\\" + Constants.tapCtlExeFile + "\"";
+                            LogInInfor.netAdapter.DeleteAdapterByTapctl(exeFullPathFileName, Constants.adaptWGvpnName);
+                        }
+
+                        if (LogInInfor.rememberLoginIni == null)
+                        {
+                            LogInInfor.rememberLoginIni = new RememberUserIni(Utils.currentRealPath + "\\" + Constants.userRememberLoginFile, Constants.passwordCrypto);
+                        }
+                        LogInInfor.rememberLoginIni.UpdateIniBySectionKey("PROCESSCONN", "IS_CONNECTED", "0");
+                        // Dissmiss connected by connection info in used to api
+                        APIConnectionBase.PostDisconnectedStatus(LogInInfor.connectionInfosUsing);
+                        await Task.Delay(300).ConfigureAwait(false);
                     }
 
-                    if (LogInInfor.rememberLoginIni == null)
+                    // Process recovery adapters before exit
+                    if (LogInInfor.userSetting != null && LogInInfor.userSetting.InternetKill == 1 && LogInInfor.statusAdapters && requireDisconnect)
                     {
-                        LogInInfor.rememberLoginIni = new RememberUserIni(Utils.currentRealPath + "\\" + Constants.userRememberLoginFile, Constants.passwordCrypto);
+                        LogInInfor.netAdapter.DisableAllAdapters();
+                        LogInInfor.statusAdapters = false;
                     }
-                    LogInInfor.rememberLoginIni.UpdateIniBySectionKey("PROCESSCONN", "IS_CONNECTED", "0");
-                    // Dissmiss connected by connection info in used to api
-                    APIConnectionBase.PostDisconnectedStatus(LogInInfor.connectionInfosUsing);
-                    await Task.Delay(300).ConfigureAwait(false);
+                    // Release data for timers in use
+                    ReleaseTimers();
+                    await Task.Delay(100).ConfigureAwait(false);
                 }
-
-                // Process recovery adapters before exit
-                if (LogInInfor.userSetting != null && LogInInfor.userSetting.InternetKill == 1 && LogInInfor.statusAdapters && requireDisconnect)
+                catch (Exception ex)
                 {
-                    LogInInfor.netAdapter.DisableAllAdapters();
-                    LogInInfor.statusAdapters = false;
+                    Utils.writeLog(logger, 0, "Error on while processing before exit with: " + ex.Message);
                 }
-                // Release data for timers in use
-                ReleaseTimers();
-                await Task.Delay(100).ConfigureAwait(false);
                 taskExit.SetResult(true);
             }).ConfigureAwait(false);
             return taskExit.Task;

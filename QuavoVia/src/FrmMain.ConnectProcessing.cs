@@ -599,6 +599,7 @@ namespace QuavoVia
                 {
                     Utils.writeLog(logger, 0, "Error on while disconnecting with: " + ex.Message);
                     SettingStatusLabelConn(Utils.lg("error_loading_dis_conn"), "error_loading_dis_conn", 2);
+                    isDisconnecting = false;
                 }
                 taskDisconnect.SetResult(true);
 

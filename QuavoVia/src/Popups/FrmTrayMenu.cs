@@ -78,7 +78,7 @@ namespace QuavoVia.Popups
         {
             lbl_title_recents.Text = Utils.lg("tray_menu_grv_connected_region_title");
             lbl_title_joined_rooms.Text = Utils.lg("tray_menu_grv_joined_room_title");
-            if (!LogInInfor.connVPN.isConnected)
+            if (LogInInfor.connVPN == null || !LogInInfor.connVPN.isConnected)
             {
                 lbl_status_conn_tray.Text = Utils.lg("status_connection_disconnected").ToUpper();
             }
@@ -227,6 +227,8 @@ namespace QuavoVia.Popups
                     lbl_connection_infors.Text = String.Empty;
                     pn_status_connection.Enabled = false;
                     lbl_status_conn_tray.Enabled = false;
+                    _timer.Stop();
+                    isConnected = false;
                     pn_status_connection.BackColor = Color.Gray;
                 }
                 else
@@ -397,6 +399,10 @@ namespace QuavoVia.Popups
                         if (mainParent.GetIsConnectingValue())
                         {
                             return;
+                        }
+                        if (LogInInfor.connectionInfosTemp == null)
+                        {
+                            LogInInfor.connectionInfosTemp = new ConnectionInfors();
                         }
                         LogInInfor.connectionInfosTemp.connectViaRoom = false;
                         bool countGetServer = APIConnection.SettingConnInforsByRegion(marker.regionEntity, Constants.exceptProtos, LogInInfor.userSetting.VpnProtocol);

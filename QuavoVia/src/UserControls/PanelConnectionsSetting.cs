@@ -80,7 +80,7 @@ namespace QuavoVia.UserControls
             if (LogInInfor.userSetting == null)
                 return;
             bool isRunable = false;
-            if (ckb_internet_kill_switch.Checked)
+            if (ckb_internet_kill_switch.Checked && !isLoading) // LoadData only shows the saved setting: no confirmation
             {
                 DialogResult dialogConfKW = Utils.Popup(frmMain, Utils.lg("msg_confirm_killsw"), Utils.lg("msg_confirm_user"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                 if (dialogConfKW == DialogResult.OK)
